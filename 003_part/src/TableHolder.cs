@@ -1,0 +1,15 @@
+using System.Data;
+
+internal sealed class TableHolder
+{
+    // Fields
+    private DataTable table;
+
+    // Methods
+    public TableHolder(DataTable table)
+    {
+        // Stores the reference as given, so later changes made through the caller's table are seen
+        // here.
+        this.table = table;
+    }
+}
