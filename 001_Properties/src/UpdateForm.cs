@@ -108,9 +108,8 @@ public sealed class UpdateForm : System.Windows.Forms.Form
                     return result;
                 }
 
-                // Used as formatted; unlike the interactive branch, this path is not passed
-                // through AppendSeparator.
-                sourceDir = dataDir;
+                // Like the interactive branch, the path ends with a separator.
+                sourceDir = this.AppendSeparator(dataDir);
             } catch {
                 return result;
             }
