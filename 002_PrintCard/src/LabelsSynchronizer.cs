@@ -129,10 +129,16 @@ internal sealed class LabelsSynchronizer
 		backupFileName = string.Format(backupFileName, System.DateTime.Now.Year.ToString(), System.DateTime.Now.Month.ToString(), System.DateTime.Now.Day.ToString(), System.DateTime.Now.Hour.ToString(), System.DateTime.Now.Minute.ToString(), System.DateTime.Now.Second.ToString());
 
 		// The backup name is built from the current time down to the second. A second update
-		// within the same second overwrites the earlier backup, and a copy failure throws instead
-		// of returning -1.
-		File.Copy(backupPath, backupDir + backupFileName, true);
-		result = 0;
+		// within the same second overwrites the earlier backup.
+		try
+		{
+			File.Copy(backupPath, backupDir + backupFileName, true);
+			result = 0;
+		}
+		catch (System.Exception e)
+		{
+			MessageBox.Show(string.Format(Lng["Common.MainForm1"], backupPath, backupDir + backupFileName, System.Environment.NewLine + e.Message), Lng["Common.ErrorInfo"], MessageBoxButtons.OK, MessageBoxIcon.Error);
+		}
 
 		return result;
 	}

@@ -1,6 +1,6 @@
 namespace SELDETIX.Modules.LandeLinUI
 {
-    public partial class LandeLinAbout : BRAVIRA.BRAVIRASystemUI.CardForm
+    public partial class LandeLinAbout : CSW.CSWSystemUI.CardForm
     {
         private System.Windows.Forms.ToolStripButton tbDetail;
 

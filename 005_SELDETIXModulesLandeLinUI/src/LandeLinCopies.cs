@@ -189,7 +189,7 @@ public partial class LandeLinCopies : CardForm
         }
         else if (HasMarkedRows())
         {
-            DataRow[] array = dataTable.Select("");
+            DataRow[] array = dataTable.Select("marked = true");
             foreach (DataRow row2 in array)
             {
                 dataTable.Rows.Remove(row2);
@@ -205,7 +205,7 @@ public partial class LandeLinCopies : CardForm
 
     private bool HasMarkedRows()
     {
-        return dataTable.Select("").Length != 0;
+        return dataTable.Select("marked = true").Length != 0;
     }
 
     private void CloneCurrentRow()
@@ -218,8 +218,8 @@ public partial class LandeLinCopies : CardForm
             dataRow2[i] = dataRow[i];
         }
         // The link stored in sourceMarked is what blocks later Kopie edits on the clone.
-        dataRow2["marked"] = Guid.NewGuid();
-        dataRow2["sourceMarked"] = dataRow["marked"];
+        dataRow2["marked"] = false;
+        dataRow2["sourceMarked"] = Guid.NewGuid();
         // The source keeps the remainder, so the total stays the same. If the value was 10 before
         // the edit and 4 was entered, the clone holds 4 and the source 6.
         dataRow["Kopie"] = editedQuantity - (decimal)dataRow["Kopie"];
@@ -274,7 +274,7 @@ public partial class LandeLinCopies : CardForm
         DataRow[] array = null;
         if (HasMarkedRows())
         {
-            array = dataTable.Select("");
+            array = dataTable.Select("marked = true");
         }
         else
         {

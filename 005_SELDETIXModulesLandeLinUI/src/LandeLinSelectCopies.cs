@@ -87,27 +87,27 @@ namespace SELDETIX.Modules.LandeLinUI
 
     /// <summary>
     /// Handlers are wired crosswise: this one serves rbZdroj_3, and no handler's suffix matches its
-    /// button, so check the designer wiring before editing. Each also runs on uncheck and ignores
-    /// Checked, so the last event raised decides the mode.
+    /// button, so check the designer wiring before editing. Each sets the mode only for the button
+    /// that is checked.
     /// </summary>
     private void rbZdroj_0_CheckedChanged(object sender, EventArgs e)
     {
-      this._SelectMode = 1;
+      if (((RadioButton)sender).Checked) this._SelectMode = 1;
     }
 
     private void rbZdroj_1_CheckedChanged(object sender, EventArgs e)
     {
-      this._SelectMode = 2;
+      if (((RadioButton)sender).Checked) this._SelectMode = 2;
     }
 
     private void rbZdroj_2_CheckedChanged(object sender, EventArgs e)
     {
-      this._SelectMode = 3;
+      if (((RadioButton)sender).Checked) this._SelectMode = 3;
     }
 
     private void rbZdroj_3_CheckedChanged(object sender, EventArgs e)
     {
-      this._SelectMode = 4;
+      if (((RadioButton)sender).Checked) this._SelectMode = 4;
     }
 
     private void LandeLinSelectCopies_KeyDown(object sender, KeyEventArgs e)

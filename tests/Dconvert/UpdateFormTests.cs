@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
-using ResourceStrings = dconvert::ResourceStrings;
 using UpdateForm = dconvert::UpdateForm;
 
 /// <summary>
@@ -22,12 +21,12 @@ public sealed class UpdateFormTests : IDisposable
     {
         Directory.CreateDirectory(dir);
         Environment.CurrentDirectory = dir;
-        Registry.LocalMachine.DeleteSubKeyTree(ResourceStrings.Lookup(-1902442958), false);
+        Registry.LocalMachine.DeleteSubKeyTree(dconvert::ResourceStrings.Lookup(-1902442958), false);
     }
 
     public void Dispose()
     {
-        Registry.LocalMachine.DeleteSubKeyTree(ResourceStrings.Lookup(-1902442958), false);
+        Registry.LocalMachine.DeleteSubKeyTree(dconvert::ResourceStrings.Lookup(-1902442958), false);
         Environment.CurrentDirectory = oldDir;
         Directory.Delete(dir, true);
     }
@@ -47,17 +46,17 @@ public sealed class UpdateFormTests : IDisposable
 
     private void RegisterInstallation()
     {
-        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ResourceStrings.Lookup(-1902442958))) {
-            key.SetValue(ResourceStrings.Lookup(-1902442886), dir);
+        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(dconvert::ResourceStrings.Lookup(-1902442958))) {
+            key.SetValue(dconvert::ResourceStrings.Lookup(-1902442886), dir);
         }
-        Directory.CreateDirectory(ResourceStrings.Lookup(-1902442864));
+        Directory.CreateDirectory(dconvert::ResourceStrings.Lookup(-1902442864));
     }
 
     [Fact]
     public void SilentImportRunsForRegisteredInstallationWithMarker()
     {
         RegisterInstallation();
-        File.WriteAllText(ResourceStrings.Lookup(-1902443045), "");
+        File.WriteAllText(dconvert::ResourceStrings.Lookup(-1902443045), "");
         Assert.True(SilentImport());
     }
 
@@ -67,8 +66,8 @@ public sealed class UpdateFormTests : IDisposable
         Assert.False(SilentImport());
         RegisterInstallation();
         Assert.False(SilentImport());
-        File.WriteAllText(ResourceStrings.Lookup(-1902443045), "");
-        File.WriteAllText(ResourceStrings.Lookup(-1902443007), "");
+        File.WriteAllText(dconvert::ResourceStrings.Lookup(-1902443045), "");
+        File.WriteAllText(dconvert::ResourceStrings.Lookup(-1902443007), "");
         Assert.False(SilentImport());
     }
 
@@ -94,7 +93,7 @@ public sealed class UpdateFormTests : IDisposable
     {
         using (UpdateForm form = new UpdateForm()) {
             string expected = (string)Call(form, "GetDataDirectory", dir);
-            File.WriteAllText(ResourceStrings.Lookup(-1902443815), "<config/>");
+            File.WriteAllText(dconvert::ResourceStrings.Lookup(-1902443815), "<config/>");
             Assert.Equal(expected, (string)Call(form, "GetDataDirectory", dir));
         }
     }

@@ -8,9 +8,6 @@ namespace PrintCard {
 	using System.Windows.Forms;
 	using Common;
 	using Bevel;
-	using FastReport;
-	using FastReport.Utils;
-	using FastReport.Data;
 
 	/// <summary>
 	/// Represents the Print Card Report class.
@@ -72,7 +69,7 @@ namespace PrintCard {
 		/// <summary>
 		/// Shows the progress window, makes sure the temp folder exists, synchronizes the labels
 		/// and opens the label database, then runs the print dialog modally. Every early exit
-		/// returns -1, and the normal path also returns -1 because result is never changed.
+		/// closes the progress window and returns -1; the normal path returns 0 after the dialog.
 		/// </summary>
 		public int Show() {
 			int result = -1;
@@ -83,8 +80,6 @@ namespace PrintCard {
 			//
 			// creating directory for the program temp files
 			if(!Directory.Exists(this.ProgramTempPath)) {
-				// On failure the method returns before Progress.Close, so the progress window
-				// remains open behind the error message.
 				try {
 					//
 					// creating directory
@@ -94,6 +89,7 @@ namespace PrintCard {
 					//
 					// showing error message
 					System.Windows.Forms.MessageBox.Show(string.Format("Error on program temp path creating ({0}):" + Environment.NewLine + Environment.NewLine + "{1}", this.ProgramTempPath, Environment.NewLine + Exc.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					Progress.Close();
 					return result;
 				}
 			}
@@ -104,12 +100,14 @@ namespace PrintCard {
 			// Any nonzero result from the synchronizer stops the load. The labels must be
 			// synchronized before the database connection below is opened.
 			if(Synchronizer.Synchronize() != 0) {
+				Progress.Close();
 				return result;
 			}
 
 			//
 			// setting the database connection for labels
 			if(StartDBLabelsConnection() != 0) {
+				Progress.Close();
 				return result;
 			}
 
@@ -124,6 +122,7 @@ namespace PrintCard {
 				_PrintCardReportForm.ShowDialog();
 			}
 
+			result = 0;
 			return result;
 		}
 
@@ -368,6 +367,10 @@ namespace PrintCard {
 		private System.Windows.Forms.Panel panel1;
 		private System.Windows.Forms.Label MainLabel;
 		private System.Windows.Forms.LinkLabel CancelLinkLabel;
+
+		public ProgressForm() {
+			this.InitializeComponent();
+		}
 
 		/// <summary>
 		/// Briefly making the form topmost and pumping messages brings it to the front without

@@ -1,0 +1,8 @@
+internal sealed partial class ReportPickerForm
+{
+  public ReportPickerForm(ReportPicker owner)
+  {
+    this.InitializeComponent();
+    this.SetOwner(owner);
+  }
+}
