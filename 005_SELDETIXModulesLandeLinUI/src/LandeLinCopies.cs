@@ -219,7 +219,7 @@ public partial class LandeLinCopies : CardForm
         }
         // The link stored in sourceMarked is what blocks later Kopie edits on the clone.
         dataRow2["marked"] = false;
-        dataRow2["sourceMarked"] = Guid.NewGuid();
+        dataRow2["sourceMarked"] = dataRow["marked"];
         // The source keeps the remainder, so the total stays the same. If the value was 10 before
         // the edit and 4 was entered, the clone holds 4 and the source 6.
         dataRow["Kopie"] = editedQuantity - (decimal)dataRow["Kopie"];

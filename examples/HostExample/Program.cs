@@ -16,6 +16,7 @@ internal static class Program
     private static void Main(string[] args)
     {
         AgendaFile.Load(args[0]);
+        S5Application.Instance.ActualAgenda.CatalogName = System.IO.Path.GetFileNameWithoutExtension(args[0]);
         Type typ = typeof(S5Object).Assembly.GetTypes().Single(t => t.Name == args[1] && t.IsSubclassOf(typeof(S5Object)));
         ListForm list = new ListForm(typ);
         list.Shown += delegate
