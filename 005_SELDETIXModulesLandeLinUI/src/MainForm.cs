@@ -110,8 +110,9 @@ namespace SELDETIX.Modules.LandeLinUI
             }
             DataSet data = new DataSet();
             data.Tables.Add(tisk);
-            System.IO.Directory.CreateDirectory(CommonUtils.GetPrintCardDataPath());
-            PrintCardReport report = new PrintCardReport(data, ModulePrefix, CommonUtils.GetPrintCardDataPath(), 0, string.Empty, DateTime.Today);
+            string stitkyPath = CommonUtils.GetPrintCardDataPath();
+            System.IO.Directory.CreateDirectory(stitkyPath);
+            PrintCardReport report = new PrintCardReport(data, ModulePrefix, stitkyPath, 0, string.Empty, DateTime.Today);
             report.ProgramName = ProgramName;
             report.ProgramVersion = ProgramVersion;
             report.DefaultLabelID = posledniStitek;

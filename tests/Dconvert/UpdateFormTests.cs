@@ -74,17 +74,8 @@ public sealed class UpdateFormTests : IDisposable
     [Fact]
     public void InteractiveImportStopsWhenTheQuestionIsDeclined()
     {
-        using (UpdateForm form = new UpdateForm())
-        using (Timer timer = new Timer { Interval = 300 }) {
-            timer.Tick += delegate {
-                foreach (Form open in new System.Collections.ArrayList(Application.OpenForms)) {
-                    if (open != form) {
-                        open.DialogResult = DialogResult.No;
-                    }
-                }
-            };
-            timer.Start();
-            Assert.False((bool)Call(form, "ImportData"));
+        using (UpdateForm form = new UpdateForm()) {
+            Assert.False(OpenWindows.Answered(box => box.DialogResult = DialogResult.No, () => (bool)Call(form, "ImportData")));
         }
     }
 

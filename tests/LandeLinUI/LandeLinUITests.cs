@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
@@ -11,6 +12,7 @@ using SELDETIX.Modules.LandeLin;
 using SELDETIX.Modules.LandeLin.Controls;
 using SELDETIX.Modules.LandeLinUI;
 using Xunit;
+using static OpenWindows;
 
 /// <summary>
 /// The module's dialogs (part 005) driven through their own handlers, as a user's clicks and keys
@@ -84,28 +86,6 @@ public sealed class LandeLinUITests : IDisposable
     }
 
     /// <summary>
-    /// Runs the code with a timer that hands the topmost other open window to the step on every
-    /// tick, also inside the modal loops the code starts; returns the windows seen.
-    /// </summary>
-    private static ArrayList Answering(Action<Form> step, Action run)
-    {
-        ArrayList seen = new ArrayList();
-        Form[] before = Application.OpenForms.Cast<Form>().ToArray();
-        using (Timer timer = new Timer { Interval = 200 }) {
-            timer.Tick += delegate {
-                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Visible && !before.Contains(form));
-                if (top != null && !seen.Contains(top)) {
-                    seen.Add(top);
-                    step(top);
-                }
-            };
-            timer.Start();
-            run();
-        }
-        return seen;
-    }
-
-    /// <summary>
     /// Answers a message box with the given button.
     /// </summary>
     private static void Press(Form box, DialogResult answer)
@@ -161,7 +141,7 @@ public sealed class LandeLinUITests : IDisposable
     /// <summary>
     /// The user edits Kopie of the row to the value; a message on the way is confirmed.
     /// </summary>
-    private static ArrayList EditKopie(LandeLinCopies form, int row, decimal value)
+    private static List<Form> EditKopie(LandeLinCopies form, int row, decimal value)
     {
         DataGridView grid = Member<DataGridView>(form, "grid");
         int column = grid.Columns["Kopie"].Index;
@@ -249,7 +229,7 @@ public sealed class LandeLinUITests : IDisposable
     {
         DataTable table = Labels();
         LandeLinCopies form = Copies(table);
-        ArrayList messages = EditKopie(form, 0, value);
+        List<Form> messages = EditKopie(form, 0, value);
         Assert.Equal(split ? 4 : 3, table.Rows.Count);
         Assert.Equal(split ? 0 : 1, messages.Count);
         Assert.Equal(split ? new[] { 9m, 1m } : new[] { 10m, 3m }, table.Rows.Cast<DataRow>().Take(2).Select(row => (decimal)row["Kopie"]));
@@ -452,7 +432,7 @@ public sealed class LandeLinUITests : IDisposable
         Assert.Equal("5.2 .NET", Member<Label>(form, "label8").Text);
         Assert.Equal("PrintCARD|VER 3.1", Member<Label>(form, "label9").Text);
 
-        ArrayList seen = Answering(detail => detail.Close(), () => Click(form, "tbDetail"));
+        List<Form> seen = Answering(detail => detail.Close(), () => Click(form, "tbDetail"));
         Assert.IsType<LandeLinMoreInfo>(Assert.Single(seen));
 
         int[] before = Process.GetProcesses().Select(process => process.Id).ToArray();

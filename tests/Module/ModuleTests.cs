@@ -1,7 +1,7 @@
 using System;
-using System.Collections;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CSW.CSWSystem;
@@ -41,37 +41,27 @@ public sealed class ModuleTests : IDisposable
     private DataTable Print(int selectMode, int[] selected, Action<DataTable> copies)
     {
         DataTable printed = null;
-        using (ListForm list = new ListForm(typeof(FakturaVydana)))
-        using (Timer timer = new Timer { Interval = 200 }) {
+        using (ListForm list = new ListForm(typeof(FakturaVydana))) {
             list.Show();
             list.Select(selected);
             LandeLinRun detail = new LandeLinRun(new S5Module());
             detail.Init(new MetaDataDetailCustom { DetailCaption = "LandeLin" }, list);
             detail.Refresh(list, new ActualPositionChangedEventArgs());
             detail.Show();
-            MainForm main = null;
-            timer.Tick += delegate {
-                foreach (Form form in new ArrayList(Application.OpenForms)) {
-                    if (form is MainForm) {
-                        main = (MainForm)form;
-                    } else if (form is LandeLinSelectCopies select) {
-                        select.SelectMode = selectMode;
-                        select.DialogResult = DialogResult.OK;
-                    } else if (form is LandeLinCopies dialog) {
-                        copies(dialog.DataReport);
-                        dialog.DialogResult = DialogResult.OK;
-                    } else if (form is PrintCardDialog print) {
-                        PrintCardReport report = (PrintCardReport)typeof(PrintCardDialog).GetField("_Report", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(print);
-                        printed = report.ReportDataset.Tables[0];
-                        print.DialogResult = DialogResult.Cancel;
-                    }
+            MainForm main = Application.OpenForms.OfType<MainForm>().Last();
+            OpenWindows.Answering(form => {
+                if (form is LandeLinSelectCopies select) {
+                    select.SelectMode = selectMode;
+                    select.DialogResult = DialogResult.OK;
+                } else if (form is LandeLinCopies dialog) {
+                    copies(dialog.DataReport);
+                    dialog.DialogResult = DialogResult.OK;
+                } else if (form is PrintCardDialog print) {
+                    PrintCardReport report = (PrintCardReport)typeof(PrintCardDialog).GetField("_Report", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(print);
+                    printed = report.ReportDataset.Tables[0];
+                    print.DialogResult = DialogResult.Cancel;
                 }
-            };
-            timer.Start();
-            while (main == null) {
-                Application.DoEvents();
-            }
-            main.Tisk();
+            }, main.Tisk);
             main.Close();
             Assert.False(main.Visible);
         }

@@ -1,6 +1,4 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
 using System.Diagnostics;
@@ -11,6 +9,7 @@ using System.Windows.Forms;
 using PrintCard;
 using PrintCard.Common;
 using Xunit;
+using static OpenWindows;
 
 /// <summary>
 /// PrintCardReport.Show and what it starts, run as a user runs them: the modal windows are answered
@@ -52,25 +51,6 @@ public sealed class PrintCardReportTests : IDisposable
         return report;
     }
 
-    /// <summary>
-    /// Runs the code with a timer that hands each window, once it is the topmost one, to the step.
-    /// The step runs after the tick, so the timer also ticks in the modal loops the step starts.
-    /// </summary>
-    private static T Answering<T>(Action<Form> step, Func<T> run)
-    {
-        HashSet<Form> seen = new HashSet<Form>();
-        using (Timer timer = new Timer { Interval = 300 }) {
-            timer.Tick += delegate {
-                Form top = new ArrayList(Application.OpenForms).OfType<Form>().LastOrDefault(form => form.Visible);
-                if (top != null && seen.Add(top)) {
-                    top.BeginInvoke(step, top);
-                }
-            };
-            timer.Start();
-            return run();
-        }
-    }
-
     private static T Field<T>(object owner, string name)
     {
         return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
@@ -99,7 +79,7 @@ public sealed class PrintCardReportTests : IDisposable
         PrintCardReport report = Report(1, 1);
         bool progressOpen = true;
         ConnectionState state = ConnectionState.Closed;
-        int result = Answering(top => {
+        int result = Answered(top => {
             if (top is PrintCardDialog) {
                 progressOpen = Application.OpenForms.OfType<ProgressForm>().Any();
                 state = report.LabelConnection.State;
@@ -152,7 +132,7 @@ public sealed class PrintCardReportTests : IDisposable
         string message = null;
         File.WriteAllText(file, "");
         try {
-            Assert.Equal(-1, Answering(top => {
+            Assert.Equal(-1, Answered(top => {
                 message = top.Text;
                 top.Close();
             }, new LabelsSynchronizer(report).Synchronize));
@@ -172,7 +152,7 @@ public sealed class PrintCardReportTests : IDisposable
         Directory.CreateDirectory(pdfs);
         string[] before = Directory.GetFiles(pdfs);
         bool previewed = false;
-        Assert.Equal(0, Answering(top => {
+        Assert.Equal(0, Answered(top => {
             if (top is PrintPreviewDialog) {
                 previewed = true;
                 top.Close();
@@ -236,7 +216,7 @@ public sealed class PrintCardReportTests : IDisposable
         string file = dir + "layout.xml";
         string total = null;
         string chosen = null;
-        Assert.Equal(0, Answering(top => {
+        Assert.Equal(0, Answered(top => {
             if (top is PrintCardDialog) {
                 Field<Button>(top, "_LayoutButton").PerformClick();
                 chosen = Field<Label>(top, "_LayoutLabel").Text;
@@ -265,7 +245,7 @@ public sealed class PrintCardReportTests : IDisposable
         string labels = dir + report.LabelsDBName;
         Scalar(labels, "INSERT INTO LandeLin (name, across, down, builtin, fontsize) VALUES ('mine', 1, 1, '', 9)");
         report.DefaultLabelID = Convert.ToInt32(Scalar(labels, "SELECT id FROM LandeLin WHERE name = 'mine'"));
-        Answering(top => {
+        Answered(top => {
             if (top is PrintCardDialog) {
                 Field<Button>(top, "_LayoutButton").PerformClick();
                 top.Close();
