@@ -187,8 +187,9 @@ internal sealed class LabelsSynchronizer
 
 		SQLiteCommand command = m_labelConnection.CreateCommand();
 		command.CommandText = string.Format(Lng["UpdateLabelDBManager.ColumnCopyData_Update"], tableName, columnName);
+		command.Parameters.AddWithValue("@Quantity", columnName);
 		// If the scalar query returns no row, the plain Insert text is used. Otherwise the
-		// returned value is formatted into the InsertInto text.
+		// returned value is bound as the InsertInto text's id.
 		object obj = command.ExecuteScalar();
 		if (obj == null)
 			command.CommandText = string.Format(Lng["UpdateLabelDBManager.ColumnCopyData_Insert"], tableName);
@@ -198,6 +199,7 @@ internal sealed class LabelsSynchronizer
 		// The same command object is reused after the scalar query, so parameters are cleared
 		// before being bound for the insert.
 		command.Parameters.Clear();
+		command.Parameters.AddWithValue("@Id", obj);
 		command.Parameters.AddWithValue("@Designator", Convert.ToString(row[Lng["UpdateLabelDBManager.ColumnCopyData_SQLiteColumnsNameColumndfltValue"]]));
 		command.Parameters.AddWithValue("@Disp_Position", Convert.ToString(row[Lng["UpdateLabelDBManager.ColumnCopyData_SQLiteColumnsNameColumnSQL"]]));
 		command.Parameters.AddWithValue("@Name_Type", Convert.ToString(row[Lng["UpdateLabelDBManager.ColumnCopyData_SQLiteColumnsNameColumnType"]]));

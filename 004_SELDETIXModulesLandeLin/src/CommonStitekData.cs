@@ -6,8 +6,8 @@ using CSW.Modules.EconomicBase;
 namespace SELDETIX.Modules.LandeLin;
 
 /// <summary>
-/// Platební a ceníkové údaje záznamu, ke kterému patří zadaný objekt: u položky dokladu jejího
-/// dokladu, jinak objektu samého (firma, položka ceníku, artikl, zásoba). Co záznam nemá, je prázdné.
+/// Payment and price list data of the record the given object belongs to: for a document item
+/// its document's, else the object's own (company, price list item, article, stock). Missing is empty.
 /// </summary>
 internal class CommonStitekData {
     private readonly string zpusobPlatbyNazev = string.Empty;
@@ -53,6 +53,6 @@ internal class CommonStitekData {
     public string PlatbaKod2() => this.platbaKod2;
     public string PlatbaPrikaz() => this.platbaPrikaz;
 
-    /// <summary>Seznam dočasných souborů obrázků, jak byl předán.</summary>
+    /// <summary>List of temporary image files, as passed in.</summary>
     public string ImageTempFilesString() => this.imageTempFilesString;
 }

@@ -4,31 +4,27 @@ using System.IO;
 namespace SELDETIX.Modules.LandeLin;
 
 /// <summary>
-/// Adresáře modulu.
+/// Module folders.
 /// </summary>
-public static class CommonUtils
-{
+public static class CommonUtils {
     /// <summary>
-    /// Adresář programu pro tisk štítků (adresář programu, bez oddělovače na konci).
+    /// Label printing program directory (program directory, no trailing separator).
     /// </summary>
-    public static string GetPrintCardPath()
-    {
+    public static string GetPrintCardPath() {
         return AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
     }
 
     /// <summary>
-    /// Adresář dat štítků (s oddělovačem na konci).
+    /// Label data directory (ends with separator).
     /// </summary>
-    public static string GetPrintCardDataPath()
-    {
+    public static string GetPrintCardDataPath() {
         return GetPrintCardPath() + Path.DirectorySeparatorChar + "labels" + Path.DirectorySeparatorChar;
     }
 
     /// <summary>
-    /// Adresář definic uživatelských sloupců (s oddělovačem na konci; volající přidá "&lt;guid&gt;.xml").
+    /// User column definitions directory (with trailing separator; caller adds "&lt;guid&gt;.xml").
     /// </summary>
-    public static string GetExtendedUserColumnsPath()
-    {
+    public static string GetExtendedUserColumnsPath() {
         return GetPrintCardDataPath() + "UserColumns" + Path.DirectorySeparatorChar;
     }
 }

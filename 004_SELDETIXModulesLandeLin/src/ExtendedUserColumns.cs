@@ -6,64 +6,59 @@ using PrintCard;
 namespace SELDETIX.Modules.LandeLin.Controls;
 
 /// <summary>
-/// Datový typ uživatelského sloupce. Hodnoty jdou 0, 1, 2… (okno je převádí na index v seznamu).
+/// User column data type. Values go 0, 1, 2… (the form maps them to a list index).
 /// </summary>
-public enum UserDataType
-{
+public enum UserDataType {
     Text,
     Cislo,
     Datum
 }
 
 /// <summary>
-/// Definice jednoho uživatelského sloupce, uložená v souboru XML "&lt;guid&gt;.xml"; guid v názvu
-/// souboru je ID sloupce.
+/// Definition of one user column, stored in XML file "&lt;guid&gt;.xml"; the guid in the file
+/// name is the column ID.
 /// </summary>
-public class ExtendedUserColumns
-{
+public class ExtendedUserColumns {
     private const string Koren = "ExtendedUserColumn";
 
     private readonly string soubor;
 
-    public ExtendedUserColumns(string file)
-    {
+    public ExtendedUserColumns(string file) {
         soubor = file;
     }
 
     /// <summary>
-    /// ID sloupce: název souboru bez přípony.
+    /// Column ID: file name, no extension.
     /// </summary>
-    public Guid ID
-    {
+    public Guid ID {
         get { return new Guid(Path.GetFileNameWithoutExtension(soubor)); }
     }
 
     public string ColumnName { get; set; } = string.Empty;
 
     /// <summary>
-    /// Katalog agendy, pro kterou sloupec platí; prázdný pro všechny agendy.
+    /// Catalog of the agenda the column applies to; empty for all agendas.
     /// </summary>
     public string AgendaDBName { get; set; } = string.Empty;
 
     public UserDataType ColumnDataType { get; set; }
 
     /// <summary>
-    /// Objekt (tabulka), ke kterému se SQL vztahuje.
+    /// Object (table) the SQL refers to.
     /// </summary>
     public string ObjectName { get; set; } = string.Empty;
 
     public string SQL { get; set; } = string.Empty;
 
     /// <summary>
-    /// Databáze, ve které se SQL spouští.
+    /// Database the SQL runs in.
     /// </summary>
     public ConnectType SQLConnectionType { get; set; }
 
     /// <summary>
-    /// Načte definici ze souboru.
+    /// Loads the definition file.
     /// </summary>
-    public void Load()
-    {
+    public void Load() {
         XmlDocument doc = new XmlDocument();
         doc.Load(soubor);
         XmlElement koren = doc.DocumentElement;
@@ -76,10 +71,9 @@ public class ExtendedUserColumns
     }
 
     /// <summary>
-    /// Uloží definici do souboru (adresář založí, chybí-li).
+    /// Saves definition to file (creates missing directory).
     /// </summary>
-    public void Save()
-    {
+    public void Save() {
         Directory.CreateDirectory(Path.GetDirectoryName(soubor));
         XmlDocument doc = new XmlDocument();
         XmlElement koren = doc.CreateElement(Koren);
@@ -93,8 +87,7 @@ public class ExtendedUserColumns
         doc.Save(soubor);
     }
 
-    private static void Pridej(XmlElement koren, string nazev, string hodnota)
-    {
+    private static void Pridej(XmlElement koren, string nazev, string hodnota) {
         XmlElement prvek = koren.OwnerDocument.CreateElement(nazev);
         prvek.InnerText = hodnota;
         koren.AppendChild(prvek);

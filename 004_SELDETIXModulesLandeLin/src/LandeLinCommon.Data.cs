@@ -11,13 +11,13 @@ using CSW.Modules.Sklady;
 namespace SELDETIX.Modules.LandeLin;
 
 public partial class LandeLinCommon {
-    /// <summary>Druh zapisovaných záznamů; Zdroj je tatáž hodnota pod veřejným jménem.</summary>
+    /// <summary>Kind of records written; Zdroj is the same value under a public name.</summary>
     private TypZdroje typZdroje;
 
-    /// <summary>Množství na štítky položky, jak je naplnil poslední NaplnTabulkuMnozstvi.</summary>
+    /// <summary>Item label quantities, as the last NaplnTabulkuMnozstvi filled them.</summary>
     private DataTable tabulkaMnozstvi = VytvorTabulkuMnozstvi();
 
-    /// <summary>Číslování štítků přes všechny záznamy jednoho volání NactiStitky.</summary>
+    /// <summary>Label numbering across all records of one NactiStitky call.</summary>
     private PoradiGlobalne poradiGlobalne = new PoradiGlobalne();
 
     public SourceKind Zdroj {
@@ -44,8 +44,8 @@ public partial class LandeLinCommon {
     }
 
     /// <summary>
-    /// Sloupce, které ZapisStitky čte podle indexu: 0 množství (decimal), 43 datum (DateTime),
-    /// 76 a 80 decimal, ostatní text. Sloupce bez údaje zůstávají prázdné.
+    /// Columns ZapisStitky reads by index: 0 quantity (decimal), 43 date (DateTime),
+    /// 76 and 80 decimal, the rest text. Columns with no value stay empty.
     /// </summary>
     private static DataTable VytvorTabulkuMnozstvi() {
         Dictionary<int, string> nazvy = new Dictionary<int, string> {
@@ -61,8 +61,8 @@ public partial class LandeLinCommon {
     }
 
     /// <summary>
-    /// Naplní tabulkaMnozstvi pro jednu položku: jeden řádek s jejím množstvím a údaji jejího
-    /// artiklu, je-li množství větší než nula, jinak žádný.
+    /// Fills tabulkaMnozstvi for one item: one row with its quantity and its article's data
+    /// if the quantity is greater than zero, otherwise none.
     /// </summary>
     private void NaplnTabulkuMnozstvi(ObsahPolozky obsahPolozky, decimal mnozstvi) {
         this.tabulkaMnozstvi.Rows.Clear();
@@ -83,24 +83,24 @@ public partial class LandeLinCommon {
         }
     }
 
-    /// <summary>Prodejní cena artiklu s DPH (true) nebo bez DPH (false).</summary>
+    /// <summary>Article sale price with VAT (true) or without (false).</summary>
     private decimal CenaArtiklu(IArtikl artikl, bool sDPH) {
         return sDPH ? artikl.ProdejniCenaSDPH : artikl.ProdejniCena;
     }
 
-    /// <summary>Zůstatek artiklu na všech skladech.</summary>
+    /// <summary>Article balance in all warehouses.</summary>
     private decimal MnozstviArtiklu(Guid artikl) {
         return AgendaFile.Seznam<Zasoba>().Where(z => z.Artikl_ID == artikl).Sum(z => z.AktualniStav.Zustatek.Mnozstvi);
     }
 
-    /// <summary>Zůstatek artiklu na jednom skladu.</summary>
+    /// <summary>Article balance in one warehouse.</summary>
     private decimal MnozstviArtikluNaSklade(Guid artikl, Guid sklad) {
         return AgendaFile.Seznam<Zasoba>().Where(z => z.Artikl_ID == artikl && z.Sklad_ID == sklad).Sum(z => z.AktualniStav.Zustatek.Mnozstvi);
     }
 
     /// <summary>
-    /// Najde název a kód, pod kterými artikl vede firma. Vrací true a vyplní nazev a kod, má-li
-    /// artikl pro firmu záznam; jinak false a nazev a kod nemění.
+    /// Finds the company's article name and code. Returns true and sets nazev and kod if the
+    /// company has a record; else false, nazev and kod unchanged.
     /// </summary>
     private bool NajdiArtiklDodavatele(Guid artikl, Guid firma, ref string nazev, ref string kod) {
         DodavatelArtiklu dodavatel = AgendaFile.Najdi<Artikl>(artikl)?.Dodavatele.FirstOrDefault(d => d.Firma_ID == firma);
@@ -112,17 +112,17 @@ public partial class LandeLinCommon {
         return true;
     }
 
-    /// <summary>Kontaktní adresa osoby: jméno, ulice, PSČ s místem a stát na řádcích; prázdné řádky vynechá.</summary>
+    /// <summary>Person's contact address: name, street, ZIP with town, country on lines; skips empty ones.</summary>
     private string SlozAdresuOsoby(string jmeno, string ulice, string psc, string misto, string stat) {
         string[] radky = { jmeno, ulice, (psc + " " + misto).Trim(), stat };
         return string.Join(Environment.NewLine, radky.Where(r => !string.IsNullOrEmpty(r)));
     }
 
-    /// <summary>Čísla řádků štítků, která pokračují přes záznamy jednoho volání.</summary>
+    /// <summary>Label row numbers that continue across the records of one call.</summary>
     private sealed class PoradiGlobalne {
         private int poradi;
 
-        /// <summary>Další číslo v celém výstupu; pořadí řádku v dokladu na něm nic nemění.</summary>
+        /// <summary>Next output-wide number; the document row order does not change it.</summary>
         public int GetCurrentGlobalPoradi(int poradiDokladu) {
             return ++this.poradi;
         }

@@ -5,9 +5,9 @@ using System.Reflection;
 namespace SELDETIX.Modules.LandeLin;
 
 /// <summary>
-/// Jeden štítek: každý zápis nastaví svůj sloupec řádku, Write řádek přidá do výstupní tabulky.
-/// Výstupní tabulka má pro každý zápis jeden sloupec stejného jména a typu jeho hodnoty;
-/// sloupce, které případ nenastaví, zůstanou prázdné (DBNull).
+/// One label: each setter sets its column of the row, Write adds the row to the output table.
+/// The output table has one column per setter, with its name and its value's type;
+/// columns a case does not set stay empty (DBNull).
 /// </summary>
 internal class StitekData {
     private readonly DataTable vystup;
@@ -18,7 +18,7 @@ internal class StitekData {
         this.radek = vystup.NewRow();
     }
 
-    /// <summary>Prázdná výstupní tabulka se sloupci všech zápisů.</summary>
+    /// <summary>Empty output table with columns of all setters.</summary>
     public static DataTable VytvorTabulku() {
         DataTable tabulka = new DataTable("Stitky");
         foreach (MethodInfo zapis in typeof(StitekData).GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)) {

@@ -1,8 +1,8 @@
 namespace SELDETIX.Modules.LandeLin;
 
 /// <summary>
-/// Druh záznamů, ze kterých se píší štítky. SourceKind je totéž pod druhým jménem (alias v projektu).
-/// Prvních 16 hodnot jsou druhy, které rozlišuje ZapisStitky; GrFormat a Objednavky čtou dialogy modulu.
+/// Kind of records labels are written from. SourceKind is the same by another name (project alias).
+/// The first 16 values are kinds ZapisStitky tells apart; module dialogs read GrFormat and Objednavky.
 /// </summary>
 public enum TypZdroje {
     VYSTFAKTURA,

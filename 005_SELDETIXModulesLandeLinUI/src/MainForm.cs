@@ -79,7 +79,7 @@ namespace SELDETIX.Modules.LandeLinUI
 
         /// <summary>
         /// Vybere doklady, nechá upřesnit počty štítků a vytiskne řádky štítků přes PrintCardReport,
-        /// každý tolikrát, kolik je potvrzený počet.
+        /// každý tolikrát, kolik je potvrzený počet, s množstvím z Kopie.
         /// </summary>
         public void Tisk()
         {
@@ -102,9 +102,14 @@ namespace SELDETIX.Modules.LandeLinUI
                 }
                 foreach (DataRow radek in kopie.DataReport.Select())
                 {
+                    DataRow stitek = stitky.Rows[(int)radek["Radek"]];
                     for (int i = 0; i < (int)radek["StavMJ"]; i++)
                     {
-                        tisk.ImportRow(stitky.Rows[(int)radek["Radek"]]);
+                        tisk.ImportRow(stitek);
+                        if (stitek["Mnozstvi"] != DBNull.Value)
+                        {
+                            tisk.Rows[tisk.Rows.Count - 1]["Mnozstvi"] = radek["Kopie"];
+                        }
                     }
                 }
             }
@@ -125,7 +130,7 @@ namespace SELDETIX.Modules.LandeLinUI
         /// <summary>
         /// Záznamy k tisku. U faktur vydaných a přijatých objednávek podle režimu LandeLinSelectCopies:
         /// 1 od vybraného záznamu do posledního v seznamu, 2 až 4 doklady druhu režimu mezi prvním
-        /// a posledním vybraným; jinak vybrané záznamy. Null, když uživatel výběr zruší.
+        /// a posledním vybraným (4 bez dobropisů); jinak vybrané záznamy. Null, když uživatel výběr zruší.
         /// </summary>
         private List<Guid> VyberZaznamy(SourceKind druh)
         {
@@ -152,8 +157,16 @@ namespace SELDETIX.Modules.LandeLinUI
                     return new List<Guid>();
                 }
                 int od = vse.IndexOf(vybrane.First());
-                return vse.Skip(od).Take(vse.IndexOf(vybrane.Last()) - od + 1).ToList();
+                return vse.Skip(od).Take(vse.IndexOf(vybrane.Last()) - od + 1)
+                    .Where(id => vyber.SelectMode != 4 || !NactiFakturu(id).Dobropis).ToList();
             }
+        }
+
+        private static FakturaVydana NactiFakturu(Guid id)
+        {
+            FakturaVydana faktura = new FakturaVydana();
+            faktura.Load(id);
+            return faktura;
         }
 
         /// <summary>

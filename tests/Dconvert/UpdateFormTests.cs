@@ -1,7 +1,9 @@
 extern alias dconvert;
 
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -75,7 +77,10 @@ public sealed class UpdateFormTests : IDisposable
     public void InteractiveImportStopsWhenTheQuestionIsDeclined()
     {
         using (UpdateForm form = new UpdateForm()) {
-            Assert.False(OpenWindows.Answered(box => box.DialogResult = DialogResult.No, () => (bool)Call(form, "ImportData")));
+            bool imported = true;
+            List<Form> seen = OpenWindows.Answering(box => box.DialogResult = DialogResult.No, () => imported = (bool)Call(form, "ImportData"));
+            Assert.False(imported);
+            Assert.Equal(new[] { dconvert::ResourceStrings.Lookup(-1902442551) }, seen.Select(window => window.Text));
         }
     }
 

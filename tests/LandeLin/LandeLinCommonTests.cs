@@ -93,6 +93,12 @@ public class LandeLinCommonTests {
     [InlineData("SkladovyDoklad", TypZdroje.PRIJEMKA_VYDEJKA, "<TypDokladu>VYDEJKA</TypDokladu>", false, false)]
     [InlineData("ObjednavkaVydana", TypZdroje.VYSTAVENAOBJEDNAVKA, "", false, true)]
     [InlineData("FakturaPrijata", TypZdroje.PRIJFAKTURA, "", false, false)]
+    [InlineData("DodaciListPrijaty", TypZdroje.PRIJDODLIST, "", false, false)]
+    [InlineData("ProdejkaVydana", TypZdroje.VYSTPRODEJKA, "", true, true)]
+    [InlineData("ProdejkaPrijata", TypZdroje.PRIJPRODEJKA, "", false, false)]
+    [InlineData("ObjednavkaPrijata", TypZdroje.PRIJATAOBJEDNAVKA, "", true, true)]
+    [InlineData("Vyrobka", TypZdroje.VYROBKA, "", false, false)]
+    [InlineData("PoptavkaVydana", TypZdroje.VYSTAVENAPOPTAVKA, "", false, true)]
     public void SupplierLookup_ReplacesNameCodeAndCatalogOnlyInKindsThatDoIt(string druh, TypZdroje zdroj, string hlavicka, bool hledaDodavatele, bool pisaKatalog) {
         DataTable stitky = Stitky(Doklad(druh, Doklad1, hlavicka + Polozka(1, Radiator, 1) + Polozka(2, Ventil, 1)), zdroj, Doklad1);
 

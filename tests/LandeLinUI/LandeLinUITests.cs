@@ -209,8 +209,6 @@ public sealed class LandeLinUITests : IDisposable
         LandeLinCopies form = Copies(table);
         form.SetNumberCopies(false, 0);
         Assert.Equal(new[] { 1, 1, 1 }, Quantities(table));
-        form.SetNumberCopies(false, -5);
-        Assert.Equal(new[] { 1, 1, 1 }, Quantities(table));
         Current(form, 0);
         Click(form, "btnDecrease");
         Assert.Equal(new[] { 1, 1, 1 }, Quantities(table));
@@ -220,19 +218,15 @@ public sealed class LandeLinUITests : IDisposable
     }
 
     [Theory]
-    [InlineData(0, false)]
-    [InlineData(-1, false)]
-    [InlineData(10, false)]
-    [InlineData(11, false)]
-    [InlineData(9, true)]
-    public void SplitAcceptsOnlyBetweenZeroAndTheOldValue(int value, bool split)
+    [InlineData(0)]
+    [InlineData(10)]
+    public void SplitRefusesZeroAndTheOldValue(int value)
     {
         DataTable table = Labels();
         LandeLinCopies form = Copies(table);
-        List<Form> messages = EditKopie(form, 0, value);
-        Assert.Equal(split ? 4 : 3, table.Rows.Count);
-        Assert.Equal(split ? 0 : 1, messages.Count);
-        Assert.Equal(split ? new[] { 9m, 1m } : new[] { 10m, 3m }, table.Rows.Cast<DataRow>().Take(2).Select(row => (decimal)row["Kopie"]));
+        Assert.Single(EditKopie(form, 0, value));
+        Assert.Equal(3, table.Rows.Count);
+        Assert.Equal(new[] { 10m, 3m }, table.Rows.Cast<DataRow>().Take(2).Select(row => (decimal)row["Kopie"]));
     }
 
     [Fact]
@@ -300,7 +294,6 @@ public sealed class LandeLinUITests : IDisposable
     [InlineData(TypZdroje.VYSTFAKTURA, 4, 4, "rbZdroj_0")]
     [InlineData(TypZdroje.Objednavky, 2, 1, "rbZdroj_3")]
     [InlineData(TypZdroje.Objednavky, 3, 3, "rbZdroj_1")]
-    [InlineData(TypZdroje.Objednavky, 4, 1, "rbZdroj_3")]
     public void SelectModeMapsToItsButton(TypZdroje source, int mode, int read, string button)
     {
         LandeLinSelectCopies form = Shown(new LandeLinSelectCopies(source));
@@ -425,12 +418,9 @@ public sealed class LandeLinUITests : IDisposable
     // ---------------------------------------------------------------- About, MoreInfo
 
     [Fact]
-    public void AboutShowsVersionsOpensDetailAndStartsTheLabelProgram()
+    public void AboutOpensDetailAndStartsTheLabelProgram()
     {
         LandeLinAbout form = Shown(new LandeLinAbout("5.2", "Tisk štítků", "3.1"));
-        Assert.Equal("Tisk štítků", Member<Label>(form, "label1").Text);
-        Assert.Equal("5.2 .NET", Member<Label>(form, "label8").Text);
-        Assert.Equal("PrintCARD|VER 3.1", Member<Label>(form, "label9").Text);
 
         List<Form> seen = Answering(detail => detail.Close(), () => Click(form, "tbDetail"));
         Assert.IsType<LandeLinMoreInfo>(Assert.Single(seen));

@@ -28,7 +28,8 @@ public sealed class ModuleTests : IDisposable
 
     private static string Faktura(int cislo, params string[] polozky)
     {
-        return "<FakturaVydana ID=\"33333333-0000-0000-0000-00000000000" + cislo + "\"><CisloDokladu>FV" + cislo + "</CisloDokladu>" + string.Concat(polozky) + "</FakturaVydana>";
+        return "<FakturaVydana ID=\"33333333-0000-0000-0000-00000000000" + cislo + "\"><CisloDokladu>FV" + cislo + "</CisloDokladu>"
+            + (cislo == 2 ? "<Dobropis>true</Dobropis>" : "") + string.Concat(polozky) + "</FakturaVydana>";
     }
 
     private static string Polozka(string nazev, int mnozstvi, bool zobrazit = true)
@@ -73,13 +74,23 @@ public sealed class ModuleTests : IDisposable
     {
         File.WriteAllText(agenda, "<Agenda>" + Faktura(1, Polozka("Radiátor", 2), Polozka("Ventil", 3), Polozka("Doprava", 1, false)) + "</Agenda>");
         AgendaFile.Load(agenda);
-        DataTable printed = Print(1, new[] { 0 }, report => report.Rows[0]["StavMJ"] = 3);
-        Assert.Equal(new[] { "Radiátor", "Radiátor", "Radiátor", "Ventil" }, Array.ConvertAll(printed.Select(), row => (string)row["NazevPolozkyDokladu"]));
+        DataTable printed = Print(1, new[] { 0 }, report => {
+            report.Rows[0]["StavMJ"] = 3;
+            // Ventil's Kopie 3 split as LandeLinCopies splits it: the clone above holds 1, the source 2.
+            DataRow clone = report.NewRow();
+            clone.ItemArray = report.Rows[1].ItemArray;
+            clone["Kopie"] = 1m;
+            report.Rows[1]["Kopie"] = 2m;
+            report.Rows.InsertAt(clone, 1);
+        });
+        Assert.Equal(new[] { "Radiátor", "Radiátor", "Radiátor", "Ventil", "Ventil" }, Array.ConvertAll(printed.Select(), row => (string)row["NazevPolozkyDokladu"]));
+        Assert.Equal(new[] { 2m, 2m, 2m, 1m, 2m }, Array.ConvertAll(printed.Select(), row => (decimal)row["Mnozstvi"]));
     }
 
     [Theory]
     [InlineData(1, new[] { 1 }, "FV2 FV3 FV4")]
-    [InlineData(2, new[] { 1, 2 }, "FV2 FV3")]
+    [InlineData(2, new[] { 0, 2 }, "FV1 FV2 FV3")]
+    [InlineData(4, new[] { 0, 2 }, "FV1 FV3")]
     [InlineData(3, new[] { 1, 2 }, "")]
     public void SourceModeNamesTheDocuments(int mode, int[] selected, string documents)
     {

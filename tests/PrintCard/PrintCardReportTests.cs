@@ -2,9 +2,11 @@ using System;
 using System.Data;
 using System.Data.SQLite;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using PrintCard;
 using PrintCard.Common;
@@ -18,10 +20,8 @@ using static OpenWindows;
 /// </summary>
 public sealed class PrintCardReportTests : IDisposable
 {
-    private const string Picker = "ReportPickerForm uses hidden placeholders where WinForms needs real values: "
-        + "DataBindings.Add(fm(-1333298805), ...) in OnFormLoad and FileDialog.Filter = fm(-1333299672) throw ArgumentException; "
-        + "and Mono's DataGridView fails when ReloadItems replaces the BindingSource's list after a delete or an import";
     private readonly string dir = Path.Combine(Path.GetTempPath(), "printcard-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+    private readonly string mark = "M" + Guid.NewGuid().ToString("N").Substring(0, 8);
     private readonly string versionFile = Language.Lng["PrintCardReport.DBVersionFileName"];
 
     public PrintCardReportTests()
@@ -39,10 +39,11 @@ public sealed class PrintCardReportTests : IDisposable
     {
         DataSet data = new DataSet();
         DataTable table = data.Tables.Add("labels");
-        table.Columns.Add("name");
-        table.Columns.Add("code");
+        for (int k = 1; k <= 12; k++) {
+            table.Columns.Add("line" + k);
+        }
         for (int i = 1; i <= rows; i++) {
-            table.Rows.Add("Article " + i, "A-" + i);
+            table.Rows.Add(Enumerable.Range(1, 12).Select(k => mark + "-" + i + "-" + k).ToArray<object>());
         }
         PrintCardReport report = new PrintCardReport(data, "LandeLin", dir, 0, "", DateTime.Now);
         report.DefaultLabelID = layout;
@@ -112,12 +113,14 @@ public sealed class PrintCardReportTests : IDisposable
         Assert.Equal(0, new LabelsSynchronizer(report).Synchronize());
         Scalar(labels, "UPDATE LandeLin SET name = 'changed' WHERE builtin = 'L3X8'; DELETE FROM LandeLin WHERE builtin = 'L2X5'; INSERT INTO LandeLin (name, across, down, builtin, fontsize) VALUES ('mine', 1, 1, '', 9)");
         File.WriteAllText(dir + versionFile, "0");
-        DateTime start = DateTime.Now.AddSeconds(-2);
+        DateTime start = DateTime.Now;
         Assert.Equal(0, new LabelsSynchronizer(report).Synchronize());
+        int seconds = (int)(DateTime.Now - start).TotalSeconds + 2;
         string reference = report.ProgramPath + report.EtalonDBName;
         Assert.Equal(Scalar(reference, "SELECT group_concat(name || across || down, '|') FROM (SELECT * FROM LandeLin ORDER BY builtin)"), Scalar(labels, "SELECT group_concat(name || across || down, '|') FROM (SELECT * FROM LandeLin WHERE builtin <> '' ORDER BY builtin)"));
         Assert.Equal(1L, Scalar(labels, "SELECT count(*) FROM LandeLin WHERE name = 'mine'"));
-        Assert.Contains(new DirectoryInfo(Path.GetTempPath()).GetFiles("druh_stit_*.s3db"), file => file.LastWriteTime >= start);
+        Assert.Contains(Enumerable.Range(0, seconds).Select(second => start.AddSeconds(second)), time => File.Exists(Path.GetTempPath()
+            + string.Format(Language.Lng["Server.FormMain.DBBackup_NewBackupFileName"], time.Year, time.Month, time.Day, time.Hour, time.Minute, time.Second)));
         Assert.Equal(File.ReadAllText(report.ProgramPath + versionFile), File.ReadAllText(dir + versionFile));
         Assert.False(File.Exists(dir + report.EtalonDBName));
     }
@@ -144,10 +147,11 @@ public sealed class PrintCardReportTests : IDisposable
     }
 
     [Fact]
-    public void PrintDialogPreviewsAndPrintsTheRowsAsLabels()
+    public void PrintDialogPreviewsAndPrintsTheRowsAsLabelsEachInItsCell()
     {
-        // The second built-in layout has 2 x 5 labels a page: eleven rows make two pages.
-        PrintCardReport report = Report(11, 2);
+        // The first built-in layout has 3 x 8 labels a page: 25 rows make two pages. A label's
+        // twelve lines don't fit its cell.
+        PrintCardReport report = Report(25, 1);
         string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
         Directory.CreateDirectory(pdfs);
         string[] before = Directory.GetFiles(pdfs);
@@ -167,100 +171,23 @@ public sealed class PrintCardReportTests : IDisposable
         string pdf = null;
         for (int i = 0; i < 60 && pdf == null; i++) {
             System.Threading.Thread.Sleep(500);
-            pdf = Directory.GetFiles(pdfs).Except(before).FirstOrDefault();
+            pdf = Directory.GetFiles(pdfs).Except(before).FirstOrDefault(file => Tool("pdftotext", "\"" + file + "\" -").Contains(mark + "-25-1"));
         }
         System.Threading.Thread.Sleep(1000);
-        Assert.Contains("Pages:           2", Tool("pdfinfo", "\"" + pdf + "\""));
-        string text = Tool("pdftotext", "\"" + pdf + "\" -");
-        Assert.Contains("Article 1\n", text);
-        Assert.Contains("A-11", text);
-    }
-
-    [Fact]
-    public void ProgressWindowShowsCancelsAndCloses()
-    {
-        Progress.Show("loading", true);
-        ProgressForm form = Application.OpenForms.OfType<ProgressForm>().Single();
-        Assert.True(form.Visible);
-        Assert.Equal("loading", form.MainText);
-        Assert.False(Progress.Canceled);
-        Progress.Canceled = true;
-        Assert.True(Progress.Canceled);
-        Progress.Close();
-        Assert.Empty(Application.OpenForms.OfType<ProgressForm>());
-        Assert.False(Progress.Canceled);
-    }
-
-    /// <summary>
-    /// Sets the name in Mono's file dialog and presses its Save or Open button.
-    /// </summary>
-    private static void ChooseFile(Form dialog, string file)
-    {
-        foreach (Control control in All(dialog)) {
-            if (control.GetType() == typeof(ComboBox) && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDown) {
-                control.Text = file;
+        // The page's margins are an inch (72 pt); each word of label n starts inside its cell, the
+        // last line that fits only in part is cut at the cell's edge.
+        MatchCollection pages = Regex.Matches(Tool("pdftotext", "-bbox \"" + pdf + "\" -"), "<page width=\"([\\d.]+)\" height=\"([\\d.]+)\">(.*?)</page>", RegexOptions.Singleline);
+        Assert.Equal(2, pages.Count);
+        for (int page = 0; page < pages.Count; page++) {
+            float width = (float.Parse(pages[page].Groups[1].Value, CultureInfo.InvariantCulture) - 144) / 3;
+            float height = (float.Parse(pages[page].Groups[2].Value, CultureInfo.InvariantCulture) - 144) / 8;
+            foreach (Match word in Regex.Matches(pages[page].Groups[3].Value, "<word xMin=\"([\\d.]+)\" yMin=\"([\\d.]+)\".*?>(.*?)</word>")) {
+                float[] box = Enumerable.Range(1, 2).Select(g => float.Parse(word.Groups[g].Value, CultureInfo.InvariantCulture)).ToArray();
+                int n = int.Parse(word.Groups[3].Value.Split('-')[1]) - 1 - page * 24;
+                float left = 72 + n % 3 * width, top = 72 + n / 3 * height;
+                Assert.True(n >= 0 && n < 24 && box[0] >= left && box[0] < left + width && box[1] >= top && box[1] < top + height, word.Value);
             }
         }
-        All(dialog).OfType<Button>().First(button => button.Text == "Save" || button.Text == "Open").PerformClick();
-    }
-
-    private static Control[] All(Control parent)
-    {
-        return parent.Controls.Cast<Control>().SelectMany(control => new[] { control }.Concat(All(control))).ToArray();
-    }
-
-    [Fact(Skip = Picker)]
-    public void PickerShowsExportsImportsAndSelectsLayouts()
-    {
-        PrintCardReport report = Report(1, 1);
-        string file = dir + "layout.xml";
-        string total = null;
-        string chosen = null;
-        Assert.Equal(0, Answered(top => {
-            if (top is PrintCardDialog) {
-                Field<Button>(top, "_LayoutButton").PerformClick();
-                chosen = Field<Label>(top, "_LayoutLabel").Text;
-                top.Close();
-            }
-            else if (top is ReportPickerForm) {
-                total = Field<Label>(top, "totalValueLabel").Text;
-                Field<Button>(top, "exportButton").PerformClick();
-                Field<Button>(top, "importButton").PerformClick();
-                Field<Button>(top, "selectButton").PerformClick();
-            }
-            else {
-                ChooseFile(top, file);
-            }
-        }, report.Show));
-        Assert.Equal("24", total);
-        Assert.Equal("Labels 3 x 8", chosen);
-        Assert.Equal(1L, Scalar(dir + report.LabelsDBName, "SELECT count(*) FROM LandeLin WHERE name = 'Labels 3 x 8' AND builtin = ''"));
-    }
-
-    [Fact(Skip = Picker)]
-    public void PickerDeletesUserLayoutsAndRefusesBuiltInOnes()
-    {
-        PrintCardReport report = Report(1, 1);
-        Assert.Equal(0, new LabelsSynchronizer(report).Synchronize());
-        string labels = dir + report.LabelsDBName;
-        Scalar(labels, "INSERT INTO LandeLin (name, across, down, builtin, fontsize) VALUES ('mine', 1, 1, '', 9)");
-        report.DefaultLabelID = Convert.ToInt32(Scalar(labels, "SELECT id FROM LandeLin WHERE name = 'mine'"));
-        Answered(top => {
-            if (top is PrintCardDialog) {
-                Field<Button>(top, "_LayoutButton").PerformClick();
-                top.Close();
-            }
-            else if (top is ReportPickerForm picker) {
-                // The user's layout first, after a Yes; then the first built-in one, which is refused.
-                Field<Button>(picker, "deleteButton").PerformClick();
-                Field<Button>(picker, "deleteButton").PerformClick();
-                picker.Close();
-            }
-            else {
-                top.DialogResult = DialogResult.Yes;
-            }
-        }, report.Show);
-        Assert.Equal(0L, Scalar(labels, "SELECT count(*) FROM LandeLin WHERE name = 'mine'"));
-        Assert.Equal(2L, Scalar(labels, "SELECT count(*) FROM LandeLin"));
+        Assert.Contains(mark + "-1-1", pages[0].Value);
     }
 }

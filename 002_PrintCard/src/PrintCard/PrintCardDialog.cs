@@ -95,10 +95,11 @@ namespace PrintCard {
 						}
 					}
 					// Mono's printing places text drawn at a point off its place, so the text is
-					// drawn at the origin of a moved transform.
+					// drawn at the origin of a moved transform, into the cell and cut at its edge.
 					System.Drawing.Drawing2D.GraphicsState state = e.Graphics.Save();
+					e.Graphics.SetClip(cell);
 					e.Graphics.TranslateTransform(cell.X + 4, cell.Y + 4);
-					e.Graphics.DrawString(text, font, Brushes.Black, 0, 0);
+					e.Graphics.DrawString(text, font, Brushes.Black, new RectangleF(0, 0, cell.Width - 8, cell.Height - 8));
 					e.Graphics.Restore(state);
 				}
 			}

@@ -107,7 +107,6 @@ namespace PrintCard {
 			//
 			// setting the database connection for labels
 			if(StartDBLabelsConnection() != 0) {
-				Progress.Close();
 				return result;
 			}
 

@@ -6,8 +6,8 @@ namespace SELDETIX.Modules.LandeLin.Interfaces;
 
 public interface ILandeLinCommon {
     /// <summary>
-    /// Vrátí řádky štítků pro záznamy jednoho druhu: tabulku se sloupci StitekData, do které
-    /// ZapisStitky zapíše štítky každého záznamu v daném pořadí.
+    /// Returns label rows for records of one kind: a table of StitekData columns that
+    /// ZapisStitky fills with each record's labels in the given order.
     /// </summary>
     DataTable NactiStitky(SourceKind zdroj, IEnumerable<Guid> zaznamy);
 }

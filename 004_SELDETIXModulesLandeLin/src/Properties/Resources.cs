@@ -1,10 +1,9 @@
 namespace SELDETIX.Modules.LandeLin.Properties;
 
 /// <summary>
-/// Pojmenované texty modulu (okna části LandeLinUI).
+/// Named module texts (forms of part LandeLinUI).
 /// </summary>
-public static class Resources
-{
+public static class Resources {
     public static string LandeLinExtendedUserColumns_StartForm_Uzivatelske_sloupce => "Uživatelské sloupce";
 
     public static string LandeLinExtendedUserColumns_Nazev_sloupce => "Název sloupce:";
