@@ -6,7 +6,8 @@
 // the attribute ID. Links to other records are ids (Artikl_ID, Firma_ID, Cenik_ID; an id with no
 // record in the file gives an empty record with that id). Document items
 // are <Polozka> elements inside their document. Omitted values stay empty (0, empty text,
-// S5Constants.MinDateTime; an item is shown on output unless <ZobrazovatNaVystupu>false</...>).
+// S5Constants.MinDateTime; an item is shown on output unless <ZobrazovatNaVystupu>false</...>;
+// an issued invoice is a credit note with <Dobropis>true</Dobropis>).
 //   <Agenda>
 //     <Firma ID="11111111-0000-0000-0000-000000000001"><Nazev>Odběratel s.r.o.</Nazev></Firma>
 //     <Artikl ID="22222222-0000-0000-0000-000000000001"><Nazev>Radiátor</Nazev><Kod>R1</Kod>

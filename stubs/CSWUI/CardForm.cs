@@ -17,8 +17,6 @@ public class CardForm : Form
 {
     private readonly IContainer cardComponents = new Container();
 
-    private S5Application application;
-
     private bool readOnly;
 
     protected ToolStripContainer toolStripContainer1;
@@ -112,7 +110,6 @@ public class CardForm : Form
 
     public void Init(S5Application app)
     {
-        application = app;
     }
 
     public virtual void StartForm()

@@ -11,7 +11,9 @@ namespace CSW.Modules.Fakturace {
         public string PuvodniDoklad { get; set; } = string.Empty;
     }
 
-    public class FakturaVydana : Faktura<PolozkaFakturyVydane>, IFakturaVydana { }
+    public class FakturaVydana : Faktura<PolozkaFakturyVydane>, IFakturaVydana {
+        public bool Dobropis { get; set; }
+    }
     public class FakturaPrijata : Faktura<PolozkaFakturyPrijate>, IFakturaPrijata { }
 
     public class PolozkaFaktury : PolozkaDokladu {
