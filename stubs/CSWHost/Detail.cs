@@ -33,11 +33,6 @@ namespace CSW.CSWSystemUI.S5Detail
 
     public interface IDetail
     {
-        void Init(MetaDataDetailBase baseDetail, Control parent);
-
-        void Refresh(object sender, ActualPositionChangedEventArgs e);
-
-        void Show();
     }
 
     /// <summary>A detail of a host list, with the metadata and parent control that Init hands it.</summary>
