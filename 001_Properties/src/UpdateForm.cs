@@ -85,7 +85,7 @@ public sealed class UpdateForm : System.Windows.Forms.Form
             // GetValue return null, and the ToString call then throws into this catch.
             try {
                 // Haben wir einen Eintrag in der Registry?
-                Microsoft.Win32.RegistryKey key =
+                using Microsoft.Win32.RegistryKey key =
                     Microsoft.Win32.Registry.LocalMachine.OpenSubKey(
                         ResourceStrings.Lookup(-1902442958),
                         Microsoft.Win32.RegistryKeyPermissionCheck.ReadSubTree,
@@ -138,7 +138,7 @@ public sealed class UpdateForm : System.Windows.Forms.Form
                 }
             }
 
-            System.Windows.Forms.FolderBrowserDialog dialog =
+            using System.Windows.Forms.FolderBrowserDialog dialog =
                 new System.Windows.Forms.FolderBrowserDialog();
             dialog.Description = ResourceStrings.Lookup(-1902443267);
             // The source must be an existing installation, so creating a folder in the dialog has

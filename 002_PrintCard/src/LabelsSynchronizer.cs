@@ -126,7 +126,8 @@ internal sealed class LabelsSynchronizer
 		string backupDir = Utils.IncludeTrailingPathDelimiter(Path.GetTempPath());
 
 		string backupFileName = Lng["Server.FormMain.DBBackup_NewBackupFileName"];
-		backupFileName = string.Format(backupFileName, System.DateTime.Now.Year.ToString(), System.DateTime.Now.Month.ToString(), System.DateTime.Now.Day.ToString(), System.DateTime.Now.Hour.ToString(), System.DateTime.Now.Minute.ToString(), System.DateTime.Now.Second.ToString());
+		System.DateTime now = System.DateTime.Now;
+		backupFileName = string.Format(backupFileName, now.Year.ToString(), now.Month.ToString(), now.Day.ToString(), now.Hour.ToString(), now.Minute.ToString(), now.Second.ToString());
 
 		// The backup name is built from the current time down to the second. A second update
 		// within the same second overwrites the earlier backup.

@@ -125,6 +125,10 @@ internal sealed partial class ReportPickerForm : Form
   private void CloseWithSelection(bool isNew)
   {
     DataRowView row = (DataRowView)this.bindingSource.Current;
+    if (row == null)
+    {
+      return;
+    }
     this.Owner().SetSelectedId(Convert.ToInt32(row[ResourceStrings.fm(-1333306427)]));
     this.Owner().SetIsNew(isNew);
     this.DialogResult = DialogResult.OK;
@@ -165,10 +169,17 @@ internal sealed partial class ReportPickerForm : Form
 
   /// <summary>
   /// Total is the product of the two count fields. For example, 3 and 4 show 12. The preview image
-  /// and the state text are read from the current row as well.
+  /// and the state text are read from the current row as well. With no layouts they are cleared.
   /// </summary>
   private void ShowCurrentDetails()
   {
+    if (this.bindingSource.Current == null)
+    {
+      this.totalValueLabel.Text = string.Empty;
+      this.stateValueLabel.Text = string.Empty;
+      this.preview.aw(string.Empty);
+      return;
+    }
     int total = Convert.ToInt32(((DataRowView)this.bindingSource.Current)[ResourceStrings.fm(-1333306484)]) * Convert.ToInt32(((DataRowView)this.bindingSource.Current)[ResourceStrings.fm(-1333306497)]);
     this.totalValueLabel.Text = total.ToString();
     string state = ((DataRowView)this.bindingSource.Current)[ResourceStrings.fm(-1333306514)].ToString();
@@ -204,6 +215,10 @@ internal sealed partial class ReportPickerForm : Form
   private void DeleteCurrent()
   {
     DataRowView row = (DataRowView)this.bindingSource.Current;
+    if (row == null)
+    {
+      return;
+    }
     if (!string.IsNullOrEmpty(row[ResourceStrings.fm(-1333298827)].ToString()))
     {
       MessageBox.Show(
@@ -261,6 +276,10 @@ internal sealed partial class ReportPickerForm : Form
       }
       ReportChannel channel = new ReportChannel(this.Owner().Report().LabelConnection, this.Owner().Report().ModulePrefix);
       DataRowView dataRowView = (DataRowView)this.bindingSource.Current;
+      if (dataRowView == null)
+      {
+        return;
+      }
       channel.cv(Convert.ToInt32(dataRowView[ResourceStrings.fm(-1333306427)]));
       if (channel.rh())
       {

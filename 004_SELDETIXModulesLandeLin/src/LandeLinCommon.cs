@@ -565,6 +565,7 @@ public partial class LandeLinCommon : S5Object, ILandeLinCommon {
             stitek.ArtiklRozmer(Decimal.One);
             stitek.DatumVystaveni(S5Constants.MinDateTime);
             stitek.DatumSkladovehoPohybu(S5Constants.MinDateTime);
+            stitek.CasSkladovehoPohybu(S5Constants.MinDateTime);
             stitek.PuvodniDoklad(string.Empty);
             stitek.PuvodniDokladRadku(string.Empty);
             stitek.VariabilniSymbol(string.Empty);

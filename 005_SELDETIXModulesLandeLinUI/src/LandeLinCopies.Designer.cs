@@ -268,7 +268,7 @@ namespace SELDETIX.Modules.LandeLinUI
             // 
             // colUcelAkce
             // 
-            this.colUcelAkce.DataPropertyName = "Nazev";
+            this.colUcelAkce.DataPropertyName = "ucelAkce";
             this.colUcelAkce.HeaderText = "Účel akce";
             this.colUcelAkce.Name = "ucelAkce";
             this.colUcelAkce.ReadOnly = true;

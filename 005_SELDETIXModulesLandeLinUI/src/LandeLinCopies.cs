@@ -61,8 +61,8 @@ public partial class LandeLinCopies : CardForm
 
     private void SetupColumns()
     {
-        // For GrFormat the grid shows StavMJ and the ucelAkce column; ucelAkce is bound to Nazev
-        // as well, so the name appears there under its own header and width.
+        // For GrFormat the grid shows StavMJ and the ucelAkce column, bound to the purpose of the
+        // action.
         bool flag = source == SourceKind.GrFormat;
         grid.Columns["Nazev"].Visible = !flag;
         grid.Columns["Muzes"].Visible = !flag;
@@ -387,6 +387,7 @@ public partial class LandeLinCopies : CardForm
             else
             {
                 CloneCurrentRow();
+                UpdateControls();
             }
         }
     }

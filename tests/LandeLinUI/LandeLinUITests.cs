@@ -163,8 +163,14 @@ public sealed class LandeLinUITests : IDisposable
         LandeLinCopies form = Copies(table);
         DataGridViewColumnCollection shown = Member<DataGridView>(form, "grid").Columns;
         Assert.Equal(new[] { true, true, true, false }, new[] { shown["Kopie"].Visible, shown["StavMJ"].Visible, shown["Nazev"].Visible, shown["ucelAkce"].Visible });
-        shown = Member<DataGridView>(Shown(new LandeLinCopies(TypZdroje.GrFormat, true) { DataReport = Labels() }), "grid").Columns;
+        // GrFormat shows the purpose of the action in its own column.
+        DataTable purposes = Labels();
+        purposes.Columns.Add("ucelAkce");
+        purposes.Rows[0]["ucelAkce"] = "Výprodej";
+        DataGridView grFormat = Member<DataGridView>(Shown(new LandeLinCopies(TypZdroje.GrFormat, true) { DataReport = purposes }), "grid");
+        shown = grFormat.Columns;
         Assert.Equal(new[] { false, true, false, true }, new[] { shown["Kopie"].Visible, shown["StavMJ"].Visible, shown["Nazev"].Visible, shown["ucelAkce"].Visible });
+        Assert.Equal("Výprodej", grFormat.Rows[0].Cells["ucelAkce"].Value);
 
         Click(form, "btnSetDefault");
         Assert.Equal(new[] { 1, 1, 1 }, Quantities(table));

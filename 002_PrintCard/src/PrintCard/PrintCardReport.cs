@@ -107,6 +107,7 @@ namespace PrintCard {
 			//
 			// setting the database connection for labels
 			if(StartDBLabelsConnection() != 0) {
+				Progress.Close();
 				return result;
 			}
 
@@ -131,12 +132,17 @@ namespace PrintCard {
 		private int	StartDBLabelsConnection() {
 			int result = -1;
 			// LabelsPath always ends with a separator because of its setter, so plain
-			// concatenation gives a valid file path. If Open throws, the exception leaves Show
-			// with the progress window still open.
+			// concatenation gives a valid file path. If Open fails, the error is shown and -1
+			// returned.
 			this.LabelConnection = new SQLiteConnection(ConnectionStrings.ConnectionString(this.LabelsPath + this.LabelsDBName, false));
-			this.LabelConnection.Open();
+			try {
+				this.LabelConnection.Open();
+			}
+			catch(System.Exception Exc) {
+				System.Windows.Forms.MessageBox.Show(string.Format("Error on labels database opening ({0}):" + Environment.NewLine + "{1}", this.LabelsPath + this.LabelsDBName, Environment.NewLine + Exc.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return result;
+			}
 
-			// This method returns 0 on every path that completes without throwing.
 			result = 0;
 			return result;
 		}
