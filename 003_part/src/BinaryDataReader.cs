@@ -6,7 +6,6 @@ using System.IO;
 /// </summary>
 internal static class BinaryDataReader
 {
-    // Fields
     private static BinaryReader reader;
     private static byte[] buffer;
     private static short shortValue;

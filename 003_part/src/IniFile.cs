@@ -7,10 +7,7 @@ using System.Text;
 /// </summary>
 internal sealed class IniFile
 {
-    // Fields
     private string filePath;
-
-    // Methods
 
     [DllImport("kernel32", EntryPoint = "GetPrivateProfileString")]
     private static extern int GetPrivateProfileString(string section, string key, string defaultValue, StringBuilder returnedString, int size, string fileName);

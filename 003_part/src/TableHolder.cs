@@ -2,10 +2,8 @@ using System.Data;
 
 internal sealed class TableHolder
 {
-    // Fields
     private DataTable table;
 
-    // Methods
     public TableHolder(DataTable table)
     {
         // Stores the reference as given, so later changes made through the caller's table are seen

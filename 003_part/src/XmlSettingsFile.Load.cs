@@ -6,7 +6,7 @@ internal sealed partial class XmlSettingsFile
     /// <summary>
     /// Loads the file at filePath into document and rootElement; loaded tells whether it was read.
     /// </summary>
-    private void r()
+    private void Load()
     {
         this.document = new XmlDocument();
         this.loaded = File.Exists(this.filePath);

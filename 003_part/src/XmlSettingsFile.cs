@@ -2,7 +2,6 @@ using System.Xml;
 
 internal sealed partial class XmlSettingsFile
 {
-    // Fields
     private string filePath;
     private bool loaded;
     private XmlDocument document;
@@ -10,11 +9,10 @@ internal sealed partial class XmlSettingsFile
     private XmlNode currentNode;
     private XmlNode childNode;
 
-    // Methods
     public XmlSettingsFile(string path)
     {
         this.filePath = path;
         // Runs at once, so the document state is set up before any other member is used.
-        this.r();
+        this.Load();
     }
 }
