@@ -38,7 +38,7 @@ internal sealed class ReportPicker
     int result = -1;
     ReportChannel channel = new ReportChannel(this.Report().LabelConnection, this.Report().ModulePrefix);
     DataTable items;
-    if (channel.cv(out items) != 0)
+    if (channel.LoadLayouts(out items) != 0)
     {
       return result;
     }
@@ -177,7 +177,7 @@ internal sealed partial class ReportPickerForm : Form
     {
       this.totalValueLabel.Text = string.Empty;
       this.stateValueLabel.Text = string.Empty;
-      this.preview.aw(string.Empty);
+      this.preview.ShowImage(string.Empty);
       return;
     }
     int total = Convert.ToInt32(((DataRowView)this.bindingSource.Current)[ResourceStrings.fm(-1333306484)]) * Convert.ToInt32(((DataRowView)this.bindingSource.Current)[ResourceStrings.fm(-1333306497)]);
@@ -185,7 +185,7 @@ internal sealed partial class ReportPickerForm : Form
     string state = ((DataRowView)this.bindingSource.Current)[ResourceStrings.fm(-1333306514)].ToString();
     this.stateValueLabel.Text = string.IsNullOrEmpty(state) ? ResourceStrings.fm(-1333298817) : ResourceStrings.fm(-1333298810);
     string image = ((DataRowView)this.bindingSource.Current)[ResourceStrings.fm(-1333306529)].ToString();
-    this.preview.aw(image);
+    this.preview.ShowImage(image);
   }
 
   /// <summary>
@@ -241,12 +241,12 @@ internal sealed partial class ReportPickerForm : Form
       return;
     }
     ReportChannel channel = new ReportChannel(this.Owner().Report().LabelConnection, this.Owner().Report().ModulePrefix);
-    channel.cv(Convert.ToInt32(row[ResourceStrings.fm(-1333306427)]));
-    // The delete step and the reload run only when rh() reports success after loading the row by
+    channel.SetId(Convert.ToInt32(row[ResourceStrings.fm(-1333306427)]));
+    // The delete step and the reload run only when LoadLayout() reports success after loading the row by
     // id.
-    if (channel.rh())
+    if (channel.LoadLayout())
     {
-      channel.cw();
+      channel.DeleteLayout();
       // Passing -1 matches no id, so no particular row is reselected after deletion.
       this.ReloadItems(-1);
     }
@@ -280,10 +280,10 @@ internal sealed partial class ReportPickerForm : Form
       {
         return;
       }
-      channel.cv(Convert.ToInt32(dataRowView[ResourceStrings.fm(-1333306427)]));
-      if (channel.rh())
+      channel.SetId(Convert.ToInt32(dataRowView[ResourceStrings.fm(-1333306427)]));
+      if (channel.LoadLayout())
       {
-        channel.cv(dialog.FileName, this.Owner().Report().ProgramVersion, this.Owner().Report().ProgramName);
+        channel.ExportLayout(dialog.FileName, this.Owner().Report().ProgramVersion, this.Owner().Report().ProgramName);
       }
     }
   }
@@ -301,7 +301,7 @@ internal sealed partial class ReportPickerForm : Form
       ReportChannel channel = new ReportChannel(this.Owner().Report().LabelConnection, this.Owner().Report().ModulePrefix);
       int importedId;
       // On success the list is reloaded and the imported layout becomes the current row.
-      if (channel.cv(dialog.FileName, out importedId, this.Owner().Report().ServiceMode) == 0)
+      if (channel.ImportLayout(dialog.FileName, out importedId, this.Owner().Report().ServiceMode) == 0)
       {
         this.ReloadItems(importedId);
       }
@@ -320,9 +320,8 @@ internal sealed partial class ReportPickerForm : Form
 
   private void OnGridKeyDown(object sender, KeyEventArgs args)
   {
-    // Key 13 is Enter. SuppressKeyPress stops the grid from also moving to the next row before
-    // Select runs.
-    if (args.KeyValue != 13)
+    // SuppressKeyPress stops the grid from also moving to the next row before Select runs.
+    if (args.KeyCode != Keys.Enter)
     {
       return;
     }
@@ -655,32 +654,32 @@ internal sealed partial class ReportPickerForm : Form
     this.mainBevel.Size = new Size(626, 3);
     this.mainBevel.TabIndex = 11;
     this.mainBevel.Text = ResourceStrings.fm(-1333312807);
-    this.infoHeader.aj(ResourceStrings.fm(-1333299877));
+    this.infoHeader.SetCaption(ResourceStrings.fm(-1333299877));
     this.infoHeader.Font = new Font(ResourceStrings.fm(-1333305618), 9f);
     this.infoHeader.Location = new Point(0, 0);
     this.infoHeader.Name = ResourceStrings.fm(-1333299902);
     this.infoHeader.Size = new Size(143, 21);
     this.infoHeader.TabIndex = 14;
     this.preview.BackColor = SystemColors.Control;
-    this.preview.aw(ResourceStrings.fm(-1333299907));
+    this.preview.ShowImage(ResourceStrings.fm(-1333299907));
     this.preview.Font = new Font(ResourceStrings.fm(-1333305618), 9f);
     this.preview.Location = new Point(0, 25);
     this.preview.Name = ResourceStrings.fm(-1333300616);
     this.preview.Size = new Size(143, 164);
     this.preview.TabIndex = 1;
-    this.previewHeader.aj(ResourceStrings.fm(-1333300631));
+    this.previewHeader.SetCaption(ResourceStrings.fm(-1333300631));
     this.previewHeader.Font = new Font(ResourceStrings.fm(-1333305618), 9f);
     this.previewHeader.Location = new Point(0, 0);
     this.previewHeader.Name = ResourceStrings.fm(-1333300654);
     this.previewHeader.Size = new Size(143, 21);
     this.previewHeader.TabIndex = 0;
-    this.countsHeader.aj(ResourceStrings.fm(-1333300659));
+    this.countsHeader.SetCaption(ResourceStrings.fm(-1333300659));
     this.countsHeader.Font = new Font(ResourceStrings.fm(-1333305618), 9f);
     this.countsHeader.Location = new Point(0, 0);
     this.countsHeader.Name = ResourceStrings.fm(-1333300683);
     this.countsHeader.Size = new Size(143, 21);
     this.countsHeader.TabIndex = 5;
-    this.commentHeader.aj(ResourceStrings.fm(-1333306765));
+    this.commentHeader.SetCaption(ResourceStrings.fm(-1333306765));
     this.commentHeader.Font = new Font(ResourceStrings.fm(-1333305618), 9f);
     this.commentHeader.Location = new Point(0, 0);
     this.commentHeader.Name = ResourceStrings.fm(-1333300700);

@@ -15,7 +15,7 @@ namespace PrintCard {
 		/// <summary>
 		/// Sets the caption.
 		/// </summary>
-		public void aj(string Text) {
+		public void SetCaption(string Text) {
 			this.Text = Text;
 		}
 	}

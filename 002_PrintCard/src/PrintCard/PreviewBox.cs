@@ -15,7 +15,7 @@ namespace PrintCard {
 		/// <summary>
 		/// Shows the image; text that is no image shows nothing.
 		/// </summary>
-		public void aw(string Image) {
+		public void ShowImage(string Image) {
 			try {
 				this.Image = System.Drawing.Image.FromStream(new MemoryStream(Convert.FromBase64String(Image)));
 			}

@@ -56,8 +56,8 @@ namespace PrintCard {
 			if(this._Picker.IsNew()) {
 				ReportChannel channel = new ReportChannel(this._Report.LabelConnection, this._Report.ModulePrefix);
 				string file = this._Report.ProgramTempPath + "new.xml";
-				channel.cv(id);
-				if(!channel.rh() || channel.cv(file, this._Report.ProgramVersion, this._Report.ProgramName) != 0 || channel.cv(file, out id, false) != 0) {
+				channel.SetId(id);
+				if(!channel.LoadLayout() || channel.ExportLayout(file, this._Report.ProgramVersion, this._Report.ProgramName) != 0 || channel.ImportLayout(file, out id, false) != 0) {
 					return;
 				}
 			}

@@ -22,7 +22,7 @@ namespace PrintCard {
 		/// <summary>
 		/// Lists the layouts, with the column names ReportPickerForm reads. Returns 0 on success.
 		/// </summary>
-		public int cv(out DataTable Items) {
+		public int LoadLayouts(out DataTable Items) {
 			Items = null;
 			try {
 				Items = Common.ConnectionStrings.GetSQLiteResult("SELECT id, name, comment, across, down, state, image, builtin, fontsize FROM " + this._Table + " ORDER BY id", this._Connection);
@@ -44,14 +44,14 @@ namespace PrintCard {
 		/// <summary>
 		/// Names the layout to work on.
 		/// </summary>
-		public void cv(int Id) {
+		public void SetId(int Id) {
 			this._Id = Id;
 		}
 
 		/// <summary>
 		/// Loads the layout; says whether it exists.
 		/// </summary>
-		public bool rh() {
+		public bool LoadLayout() {
 			using(SQLiteCommand command = new SQLiteCommand("SELECT * FROM " + this._Table + " WHERE id = @id", this._Connection)) {
 				command.Parameters.AddWithValue("@id", this._Id);
 				this._Layout = new DataTable("layout");
@@ -63,7 +63,7 @@ namespace PrintCard {
 		/// <summary>
 		/// Deletes the layout.
 		/// </summary>
-		public void cw() {
+		public void DeleteLayout() {
 			using(SQLiteCommand command = new SQLiteCommand("DELETE FROM " + this._Table + " WHERE id = @id", this._Connection)) {
 				command.Parameters.AddWithValue("@id", this._Id);
 				command.ExecuteNonQuery();
@@ -73,7 +73,7 @@ namespace PrintCard {
 		/// <summary>
 		/// Exports the loaded layout to an XML file, with the program that wrote it.
 		/// </summary>
-		public int cv(string File, string ProgramVersion, string ProgramName) {
+		public int ExportLayout(string File, string ProgramVersion, string ProgramName) {
 			DataTable layout = this._Layout.Copy();
 			layout.Columns.Add("program");
 			layout.Columns.Add("version");
@@ -93,7 +93,7 @@ namespace PrintCard {
 		/// Imports a layout file as a new layout and returns 0 with its id. Outside ServiceMode the
 		/// imported layout is the user's own, not a built-in one.
 		/// </summary>
-		public int cv(string File, out int Id, bool ServiceMode) {
+		public int ImportLayout(string File, out int Id, bool ServiceMode) {
 			Id = -1;
 			DataTable layout = new DataTable();
 			try {
