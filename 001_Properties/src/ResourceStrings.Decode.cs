@@ -14,12 +14,4 @@ internal static partial class ResourceStrings
         }
         return value;
     }
-
-    /// <summary>
-    /// Derselbe Zugriff wie Lookup unter dem Namen, den PrintCard verwendet.
-    /// </summary>
-    internal static string fm(int id)
-    {
-        return Lookup(id);
-    }
 }

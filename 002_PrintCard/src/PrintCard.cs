@@ -129,7 +129,7 @@ internal sealed partial class ReportPickerForm : Form
     {
       return;
     }
-    this.Owner().SetSelectedId(Convert.ToInt32(row[ResourceStrings.fm(-1333306427)]));
+    this.Owner().SetSelectedId(Convert.ToInt32(row[ResourceStrings.Lookup(-1333306427)]));
     this.Owner().SetIsNew(isNew);
     this.DialogResult = DialogResult.OK;
   }
@@ -152,10 +152,10 @@ internal sealed partial class ReportPickerForm : Form
     this.itemsGrid.AutoGenerateColumns = false;
     this.itemsGrid.DataSource = this.bindingSource;
     this.ReloadItems(this.Owner().SelectedId());
-    this.commentLabel.DataBindings.Add(ResourceStrings.fm(-1333298805), this.bindingSource, ResourceStrings.fm(-1333306455));
-    this.firstFactorValueLabel.DataBindings.Add(ResourceStrings.fm(-1333298805), this.bindingSource, ResourceStrings.fm(-1333306484));
-    this.secondFactorValueLabel.DataBindings.Add(ResourceStrings.fm(-1333298805), this.bindingSource, ResourceStrings.fm(-1333306497));
-    this.idValueLabel.DataBindings.Add(ResourceStrings.fm(-1333298805), this.bindingSource, ResourceStrings.fm(-1333306427));
+    this.commentLabel.DataBindings.Add(ResourceStrings.Lookup(-1333298805), this.bindingSource, ResourceStrings.Lookup(-1333306455));
+    this.firstFactorValueLabel.DataBindings.Add(ResourceStrings.Lookup(-1333298805), this.bindingSource, ResourceStrings.Lookup(-1333306484));
+    this.secondFactorValueLabel.DataBindings.Add(ResourceStrings.Lookup(-1333298805), this.bindingSource, ResourceStrings.Lookup(-1333306497));
+    this.idValueLabel.DataBindings.Add(ResourceStrings.Lookup(-1333298805), this.bindingSource, ResourceStrings.Lookup(-1333306427));
     // PositionChanged is hooked only after the initial reload, so the first row's details must be
     // drawn explicitly below.
     this.bindingSource.PositionChanged += new System.EventHandler(this.OnPositionChanged);
@@ -180,11 +180,11 @@ internal sealed partial class ReportPickerForm : Form
       this.preview.ShowImage(string.Empty);
       return;
     }
-    int total = Convert.ToInt32(((DataRowView)this.bindingSource.Current)[ResourceStrings.fm(-1333306484)]) * Convert.ToInt32(((DataRowView)this.bindingSource.Current)[ResourceStrings.fm(-1333306497)]);
+    int total = Convert.ToInt32(((DataRowView)this.bindingSource.Current)[ResourceStrings.Lookup(-1333306484)]) * Convert.ToInt32(((DataRowView)this.bindingSource.Current)[ResourceStrings.Lookup(-1333306497)]);
     this.totalValueLabel.Text = total.ToString();
-    string state = ((DataRowView)this.bindingSource.Current)[ResourceStrings.fm(-1333306514)].ToString();
-    this.stateValueLabel.Text = string.IsNullOrEmpty(state) ? ResourceStrings.fm(-1333298817) : ResourceStrings.fm(-1333298810);
-    string image = ((DataRowView)this.bindingSource.Current)[ResourceStrings.fm(-1333306529)].ToString();
+    string state = ((DataRowView)this.bindingSource.Current)[ResourceStrings.Lookup(-1333306514)].ToString();
+    this.stateValueLabel.Text = string.IsNullOrEmpty(state) ? ResourceStrings.Lookup(-1333298817) : ResourceStrings.Lookup(-1333298810);
+    string image = ((DataRowView)this.bindingSource.Current)[ResourceStrings.Lookup(-1333306529)].ToString();
     this.preview.ShowImage(image);
   }
 
@@ -196,7 +196,7 @@ internal sealed partial class ReportPickerForm : Form
   {
     this.Owner().LoadItems();
     this.bindingSource.DataSource = this.Owner().Items();
-    int position = this.bindingSource.Find(ResourceStrings.fm(-1333306427), selectedId);
+    int position = this.bindingSource.Find(ResourceStrings.Lookup(-1333306427), selectedId);
     if (position > -1)
     {
       this.bindingSource.Position = position;
@@ -219,11 +219,11 @@ internal sealed partial class ReportPickerForm : Form
     {
       return;
     }
-    if (!string.IsNullOrEmpty(row[ResourceStrings.fm(-1333298827)].ToString()))
+    if (!string.IsNullOrEmpty(row[ResourceStrings.Lookup(-1333298827)].ToString()))
     {
       MessageBox.Show(
-        string.Format(ResourceStrings.fm(-1333298854)),
-        ResourceStrings.fm(-1333306316),
+        string.Format(ResourceStrings.Lookup(-1333298854)),
+        ResourceStrings.Lookup(-1333306316),
         MessageBoxButtons.OK,
         MessageBoxIcon.Asterisk
       );
@@ -233,15 +233,15 @@ internal sealed partial class ReportPickerForm : Form
       }
     }
     if (MessageBox.Show(
-      string.Format(ResourceStrings.fm(-1333299513)),
-      ResourceStrings.fm(-1333299652),
+      string.Format(ResourceStrings.Lookup(-1333299513)),
+      ResourceStrings.Lookup(-1333299652),
       MessageBoxButtons.YesNo,
       MessageBoxIcon.Exclamation) != DialogResult.Yes)
     {
       return;
     }
     ReportChannel channel = new ReportChannel(this.Owner().Report().LabelConnection, this.Owner().Report().ModulePrefix);
-    channel.SetId(Convert.ToInt32(row[ResourceStrings.fm(-1333306427)]));
+    channel.SetId(Convert.ToInt32(row[ResourceStrings.Lookup(-1333306427)]));
     // The delete step and the reload run only when LoadLayout() reports success after loading the row by
     // id.
     if (channel.LoadLayout())
@@ -266,8 +266,8 @@ internal sealed partial class ReportPickerForm : Form
   {
     using (SaveFileDialog dialog = new SaveFileDialog())
     {
-      dialog.Filter = ResourceStrings.fm(-1333299672);
-      dialog.Title = ResourceStrings.fm(-1333299277);
+      dialog.Filter = ResourceStrings.Lookup(-1333299672);
+      dialog.Title = ResourceStrings.Lookup(-1333299277);
       // The user is asked before an existing file is overwritten.
       dialog.OverwritePrompt = true;
       if (dialog.ShowDialog() != DialogResult.OK)
@@ -280,7 +280,7 @@ internal sealed partial class ReportPickerForm : Form
       {
         return;
       }
-      channel.SetId(Convert.ToInt32(dataRowView[ResourceStrings.fm(-1333306427)]));
+      channel.SetId(Convert.ToInt32(dataRowView[ResourceStrings.Lookup(-1333306427)]));
       if (channel.LoadLayout())
       {
         channel.ExportLayout(dialog.FileName, this.Owner().Report().ProgramVersion, this.Owner().Report().ProgramName);
@@ -292,8 +292,8 @@ internal sealed partial class ReportPickerForm : Form
   {
     using (OpenFileDialog dialog = new OpenFileDialog())
     {
-      dialog.Filter = ResourceStrings.fm(-1333299672);
-      dialog.Title = ResourceStrings.fm(-1333299297);
+      dialog.Filter = ResourceStrings.Lookup(-1333299672);
+      dialog.Title = ResourceStrings.Lookup(-1333299297);
       if (dialog.ShowDialog() != DialogResult.OK)
       {
         return;
@@ -349,7 +349,7 @@ internal sealed partial class ReportPickerForm : Form
       DataRowView dataRowView = this.itemsGrid.Rows[args.RowIndex].DataBoundItem as DataRowView;
       // Rows whose field is empty are tinted red: dark red with white text when current, light red
       // otherwise.
-      if (dataRowView != null && string.IsNullOrEmpty(dataRowView[ResourceStrings.fm(-1333298827)].ToString()))
+      if (dataRowView != null && string.IsNullOrEmpty(dataRowView[ResourceStrings.Lookup(-1333298827)].ToString()))
       {
         if (args.RowIndex == this.itemsGrid.CurrentCell.RowIndex)
         {
@@ -428,17 +428,17 @@ internal sealed partial class ReportPickerForm : Form
     this.headerPanel.Controls.Add(this.logoPictureBox);
     this.headerPanel.Dock = DockStyle.Top;
     this.headerPanel.Location = new Point(0, 0);
-    this.headerPanel.Name = ResourceStrings.fm(-1333306332);
+    this.headerPanel.Name = ResourceStrings.Lookup(-1333306332);
     this.headerPanel.Size = new Size(741, 74);
     this.headerPanel.TabIndex = 1;
     this.titleLabel.Location = new Point(77, 9);
-    this.titleLabel.Name = ResourceStrings.fm(-1333306127);
+    this.titleLabel.Name = ResourceStrings.Lookup(-1333306127);
     this.titleLabel.Size = new Size(650, 60);
     this.titleLabel.TabIndex = 2;
-    this.titleLabel.Text = componentResourceManager.GetString(ResourceStrings.fm(-1333299333));
-    this.logoPictureBox.Image = (Image)componentResourceManager.GetObject(ResourceStrings.fm(-1333306003));
+    this.titleLabel.Text = componentResourceManager.GetString(ResourceStrings.Lookup(-1333299333));
+    this.logoPictureBox.Image = (Image)componentResourceManager.GetObject(ResourceStrings.Lookup(-1333306003));
     this.logoPictureBox.Location = new Point(0, 3);
-    this.logoPictureBox.Name = ResourceStrings.fm(-1333306027);
+    this.logoPictureBox.Name = ResourceStrings.Lookup(-1333306027);
     this.logoPictureBox.Size = new Size(69, 66);
     this.logoPictureBox.TabIndex = 1;
     this.logoPictureBox.TabStop = false;
@@ -452,50 +452,50 @@ internal sealed partial class ReportPickerForm : Form
     this.buttonPanel.Controls.Add(this.selectButton);
     this.buttonPanel.Dock = DockStyle.Right;
     this.buttonPanel.Location = new Point(626, 74);
-    this.buttonPanel.Name = ResourceStrings.fm(-1333306053);
+    this.buttonPanel.Name = ResourceStrings.Lookup(-1333306053);
     this.buttonPanel.Size = new Size(115, 484);
     this.buttonPanel.TabIndex = 2;
     this.exportButton.Location = new Point(12, 448);
-    this.exportButton.Name = ResourceStrings.fm(-1333299351);
+    this.exportButton.Name = ResourceStrings.Lookup(-1333299351);
     this.exportButton.Size = new Size(93, 27);
     this.exportButton.TabIndex = 5;
-    this.exportButton.Text = ResourceStrings.fm(-1333299367);
+    this.exportButton.Text = ResourceStrings.Lookup(-1333299367);
     this.exportButton.UseVisualStyleBackColor = true;
     this.exportButton.Click += this.OnExportClick;
     this.importButton.Location = new Point(12, 411);
-    this.importButton.Name = ResourceStrings.fm(-1333299378);
+    this.importButton.Name = ResourceStrings.Lookup(-1333299378);
     this.importButton.Size = new Size(93, 27);
     this.importButton.TabIndex = 4;
-    this.importButton.Text = ResourceStrings.fm(-1333299394);
+    this.importButton.Text = ResourceStrings.Lookup(-1333299394);
     this.importButton.UseVisualStyleBackColor = true;
     this.importButton.Click += this.OnImportClick;
     this.deleteButton.Location = new Point(12, 374);
-    this.deleteButton.Name = ResourceStrings.fm(-1333299409);
+    this.deleteButton.Name = ResourceStrings.Lookup(-1333299409);
     this.deleteButton.Size = new Size(93, 27);
     this.deleteButton.TabIndex = 3;
-    this.deleteButton.Text = ResourceStrings.fm(-1333299425);
+    this.deleteButton.Text = ResourceStrings.Lookup(-1333299425);
     this.deleteButton.UseVisualStyleBackColor = true;
     this.deleteButton.Click += this.OnDeleteClick;
     this.cancelButton.DialogResult = DialogResult.Cancel;
     this.cancelButton.Location = new Point(12, 92);
-    this.cancelButton.Name = ResourceStrings.fm(-1333306084);
+    this.cancelButton.Name = ResourceStrings.Lookup(-1333306084);
     this.cancelButton.Size = new Size(93, 27);
     this.cancelButton.TabIndex = 2;
-    this.cancelButton.Text = ResourceStrings.fm(-1333306097);
+    this.cancelButton.Text = ResourceStrings.Lookup(-1333306097);
     this.cancelButton.UseVisualStyleBackColor = true;
     this.cancelButton.Click += this.OnCancelClick;
     this.newButton.Location = new Point(12, 55);
-    this.newButton.Name = ResourceStrings.fm(-1333299448);
+    this.newButton.Name = ResourceStrings.Lookup(-1333299448);
     this.newButton.Size = new Size(93, 27);
     this.newButton.TabIndex = 1;
-    this.newButton.Text = ResourceStrings.fm(-1333299975);
+    this.newButton.Text = ResourceStrings.Lookup(-1333299975);
     this.newButton.UseVisualStyleBackColor = true;
     this.newButton.Click += this.OnNewClick;
     this.selectButton.Location = new Point(12, 18);
-    this.selectButton.Name = ResourceStrings.fm(-1333306638);
+    this.selectButton.Name = ResourceStrings.Lookup(-1333306638);
     this.selectButton.Size = new Size(93, 27);
     this.selectButton.TabIndex = 0;
-    this.selectButton.Text = ResourceStrings.fm(-1333306642);
+    this.selectButton.Text = ResourceStrings.Lookup(-1333306642);
     this.selectButton.UseVisualStyleBackColor = true;
     this.selectButton.Click += this.OnSelectClick;
     this.mainPanel.Controls.Add(this.mainBevel);
@@ -506,7 +506,7 @@ internal sealed partial class ReportPickerForm : Form
     this.mainPanel.Controls.Add(this.itemsGrid);
     this.mainPanel.Dock = DockStyle.Fill;
     this.mainPanel.Location = new Point(0, 74);
-    this.mainPanel.Name = ResourceStrings.fm(-1333299988);
+    this.mainPanel.Name = ResourceStrings.Lookup(-1333299988);
     this.mainPanel.Size = new Size(626, 484);
     this.mainPanel.TabIndex = 3;
     this.infoPanel.Controls.Add(this.infoHeader);
@@ -515,37 +515,37 @@ internal sealed partial class ReportPickerForm : Form
     this.infoPanel.Controls.Add(this.stateValueLabel);
     this.infoPanel.Controls.Add(this.stateCaptionLabel);
     this.infoPanel.Location = new Point(469, 302);
-    this.infoPanel.Name = ResourceStrings.fm(-1333300002);
+    this.infoPanel.Name = ResourceStrings.Lookup(-1333300002);
     this.infoPanel.Size = new Size(145, 66);
     this.infoPanel.TabIndex = 10;
     this.idValueLabel.Location = new Point(105, 46);
-    this.idValueLabel.Name = ResourceStrings.fm(-1333300021);
+    this.idValueLabel.Name = ResourceStrings.Lookup(-1333300021);
     this.idValueLabel.Size = new Size(40, 15);
     this.idValueLabel.TabIndex = 13;
-    this.idValueLabel.Text = ResourceStrings.fm(-1333312170);
+    this.idValueLabel.Text = ResourceStrings.Lookup(-1333312170);
     this.idValueLabel.TextAlign = ContentAlignment.TopRight;
     this.idCaptionLabel.AutoSize = true;
     this.idCaptionLabel.Location = new Point(0, 46);
-    this.idCaptionLabel.Name = ResourceStrings.fm(-1333313088);
+    this.idCaptionLabel.Name = ResourceStrings.Lookup(-1333313088);
     this.idCaptionLabel.Size = new Size(76, 15);
     this.idCaptionLabel.TabIndex = 12;
-    this.idCaptionLabel.Text = ResourceStrings.fm(-1333300040);
+    this.idCaptionLabel.Text = ResourceStrings.Lookup(-1333300040);
     this.stateValueLabel.Location = new Point(105, 28);
-    this.stateValueLabel.Name = ResourceStrings.fm(-1333300071);
+    this.stateValueLabel.Name = ResourceStrings.Lookup(-1333300071);
     this.stateValueLabel.Size = new Size(40, 15);
     this.stateValueLabel.TabIndex = 11;
-    this.stateValueLabel.Text = ResourceStrings.fm(-1333312170);
+    this.stateValueLabel.Text = ResourceStrings.Lookup(-1333312170);
     this.stateValueLabel.TextAlign = ContentAlignment.TopRight;
     this.stateCaptionLabel.AutoSize = true;
     this.stateCaptionLabel.Location = new Point(0, 28);
-    this.stateCaptionLabel.Name = ResourceStrings.fm(-1333313115);
+    this.stateCaptionLabel.Name = ResourceStrings.Lookup(-1333313115);
     this.stateCaptionLabel.Size = new Size(68, 15);
     this.stateCaptionLabel.TabIndex = 4;
-    this.stateCaptionLabel.Text = ResourceStrings.fm(-1333300084);
+    this.stateCaptionLabel.Text = ResourceStrings.Lookup(-1333300084);
     this.previewPanel.Controls.Add(this.preview);
     this.previewPanel.Controls.Add(this.previewHeader);
     this.previewPanel.Location = new Point(469, 9);
-    this.previewPanel.Name = ResourceStrings.fm(-1333300113);
+    this.previewPanel.Name = ResourceStrings.Lookup(-1333300113);
     this.previewPanel.Size = new Size(145, 193);
     this.previewPanel.TabIndex = 9;
     this.countsPanel.Controls.Add(this.secondFactorValueLabel);
@@ -556,63 +556,63 @@ internal sealed partial class ReportPickerForm : Form
     this.countsPanel.Controls.Add(this.firstFactorCaptionLabel);
     this.countsPanel.Controls.Add(this.totalCaptionLabel);
     this.countsPanel.Location = new Point(469, 209);
-    this.countsPanel.Name = ResourceStrings.fm(-1333300144);
+    this.countsPanel.Name = ResourceStrings.Lookup(-1333300144);
     this.countsPanel.Size = new Size(145, 85);
     this.countsPanel.TabIndex = 8;
     this.secondFactorValueLabel.Location = new Point(105, 65);
-    this.secondFactorValueLabel.Name = ResourceStrings.fm(-1333300154);
+    this.secondFactorValueLabel.Name = ResourceStrings.Lookup(-1333300154);
     this.secondFactorValueLabel.Size = new Size(40, 15);
     this.secondFactorValueLabel.TabIndex = 8;
-    this.secondFactorValueLabel.Text = ResourceStrings.fm(-1333312170);
+    this.secondFactorValueLabel.Text = ResourceStrings.Lookup(-1333312170);
     this.secondFactorValueLabel.TextAlign = ContentAlignment.TopRight;
     this.firstFactorValueLabel.Location = new Point(105, 46);
-    this.firstFactorValueLabel.Name = ResourceStrings.fm(-1333300172);
+    this.firstFactorValueLabel.Name = ResourceStrings.Lookup(-1333300172);
     this.firstFactorValueLabel.Size = new Size(40, 15);
     this.firstFactorValueLabel.TabIndex = 7;
-    this.firstFactorValueLabel.Text = ResourceStrings.fm(-1333312170);
+    this.firstFactorValueLabel.Text = ResourceStrings.Lookup(-1333312170);
     this.firstFactorValueLabel.TextAlign = ContentAlignment.TopRight;
     this.totalValueLabel.Location = new Point(105, 28);
-    this.totalValueLabel.Name = ResourceStrings.fm(-1333300198);
+    this.totalValueLabel.Name = ResourceStrings.Lookup(-1333300198);
     this.totalValueLabel.Size = new Size(40, 15);
     this.totalValueLabel.TabIndex = 6;
-    this.totalValueLabel.Text = ResourceStrings.fm(-1333312170);
+    this.totalValueLabel.Text = ResourceStrings.Lookup(-1333312170);
     this.totalValueLabel.TextAlign = ContentAlignment.TopRight;
     this.secondFactorCaptionLabel.AutoSize = true;
     this.secondFactorCaptionLabel.Location = new Point(0, 65);
-    this.secondFactorCaptionLabel.Name = ResourceStrings.fm(-1333297533);
+    this.secondFactorCaptionLabel.Name = ResourceStrings.Lookup(-1333297533);
     this.secondFactorCaptionLabel.Size = new Size(73, 15);
     this.secondFactorCaptionLabel.TabIndex = 2;
-    this.secondFactorCaptionLabel.Text = ResourceStrings.fm(-1333300221);
+    this.secondFactorCaptionLabel.Text = ResourceStrings.Lookup(-1333300221);
     this.firstFactorCaptionLabel.AutoSize = true;
     this.firstFactorCaptionLabel.Location = new Point(0, 46);
-    this.firstFactorCaptionLabel.Name = ResourceStrings.fm(-1333297175);
+    this.firstFactorCaptionLabel.Name = ResourceStrings.Lookup(-1333297175);
     this.firstFactorCaptionLabel.Size = new Size(85, 15);
     this.firstFactorCaptionLabel.TabIndex = 1;
-    this.firstFactorCaptionLabel.Text = ResourceStrings.fm(-1333299742);
+    this.firstFactorCaptionLabel.Text = ResourceStrings.Lookup(-1333299742);
     this.totalCaptionLabel.AutoSize = true;
     this.totalCaptionLabel.Location = new Point(0, 28);
-    this.totalCaptionLabel.Name = ResourceStrings.fm(-1333297276);
+    this.totalCaptionLabel.Name = ResourceStrings.Lookup(-1333297276);
     this.totalCaptionLabel.Size = new Size(89, 15);
     this.totalCaptionLabel.TabIndex = 0;
-    this.totalCaptionLabel.Text = ResourceStrings.fm(-1333299775);
+    this.totalCaptionLabel.Text = ResourceStrings.Lookup(-1333299775);
     this.commentPanel.Controls.Add(this.commentHeader);
     this.commentPanel.Controls.Add(this.commentLabel);
     this.commentPanel.Location = new Point(9, 252);
-    this.commentPanel.Name = ResourceStrings.fm(-1333299816);
+    this.commentPanel.Name = ResourceStrings.Lookup(-1333299816);
     this.commentPanel.Size = new Size(451, 223);
     this.commentPanel.TabIndex = 7;
     this.commentLabel.Location = new Point(0, 28);
-    this.commentLabel.Name = ResourceStrings.fm(-1333299827);
+    this.commentLabel.Name = ResourceStrings.Lookup(-1333299827);
     this.commentLabel.Size = new Size(448, 185);
     this.commentLabel.TabIndex = 4;
-    this.commentLabel.Text = ResourceStrings.fm(-1333312170);
+    this.commentLabel.Text = ResourceStrings.Lookup(-1333312170);
     this.itemsGrid.AllowUserToAddRows = false;
     this.itemsGrid.AllowUserToDeleteRows = false;
     this.itemsGrid.AllowUserToResizeColumns = false;
     this.itemsGrid.AllowUserToResizeRows = false;
     dataGridViewCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
     dataGridViewCellStyle.BackColor = SystemColors.Control;
-    dataGridViewCellStyle.Font = new Font(ResourceStrings.fm(-1333305618), 9f);
+    dataGridViewCellStyle.Font = new Font(ResourceStrings.Lookup(-1333305618), 9f);
     dataGridViewCellStyle.ForeColor = Color.Gray;
     dataGridViewCellStyle.SelectionBackColor = SystemColors.Highlight;
     dataGridViewCellStyle.SelectionForeColor = SystemColors.HighlightText;
@@ -627,7 +627,7 @@ internal sealed partial class ReportPickerForm : Form
     this.itemsGrid.GridColor = Color.White;
     this.itemsGrid.Location = new Point(9, 9);
     this.itemsGrid.MultiSelect = false;
-    this.itemsGrid.Name = ResourceStrings.fm(-1333306187);
+    this.itemsGrid.Name = ResourceStrings.Lookup(-1333306187);
     this.itemsGrid.ReadOnly = true;
     this.itemsGrid.RowHeadersVisible = false;
     this.itemsGrid.RowHeadersWidth = 21;
@@ -639,9 +639,9 @@ internal sealed partial class ReportPickerForm : Form
     this.itemsGrid.CellMouseDoubleClick += this.OnGridCellDoubleClick;
     this.itemsGrid.KeyDown += this.OnGridKeyDown;
     this.nameColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-    this.nameColumn.DataPropertyName = ResourceStrings.fm(-1333306446);
-    this.nameColumn.HeaderText = ResourceStrings.fm(-1333306675);
-    this.nameColumn.Name = ResourceStrings.fm(-1333299861);
+    this.nameColumn.DataPropertyName = ResourceStrings.Lookup(-1333306446);
+    this.nameColumn.HeaderText = ResourceStrings.Lookup(-1333306675);
+    this.nameColumn.Name = ResourceStrings.Lookup(-1333299861);
     this.nameColumn.ReadOnly = true;
     this.nameColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
     this.mainBevel.BevelStyle = BevelStyle.Lowered;
@@ -649,40 +649,40 @@ internal sealed partial class ReportPickerForm : Form
     this.mainBevel.Dock = DockStyle.Top;
     this.mainBevel.HighlightColor = SystemColors.ButtonHighlight;
     this.mainBevel.Location = new Point(0, 0);
-    this.mainBevel.Name = ResourceStrings.fm(-1333312807);
+    this.mainBevel.Name = ResourceStrings.Lookup(-1333312807);
     this.mainBevel.ShadowColor = SystemColors.ButtonShadow;
     this.mainBevel.Size = new Size(626, 3);
     this.mainBevel.TabIndex = 11;
-    this.mainBevel.Text = ResourceStrings.fm(-1333312807);
-    this.infoHeader.SetCaption(ResourceStrings.fm(-1333299877));
-    this.infoHeader.Font = new Font(ResourceStrings.fm(-1333305618), 9f);
+    this.mainBevel.Text = ResourceStrings.Lookup(-1333312807);
+    this.infoHeader.SetCaption(ResourceStrings.Lookup(-1333299877));
+    this.infoHeader.Font = new Font(ResourceStrings.Lookup(-1333305618), 9f);
     this.infoHeader.Location = new Point(0, 0);
-    this.infoHeader.Name = ResourceStrings.fm(-1333299902);
+    this.infoHeader.Name = ResourceStrings.Lookup(-1333299902);
     this.infoHeader.Size = new Size(143, 21);
     this.infoHeader.TabIndex = 14;
     this.preview.BackColor = SystemColors.Control;
-    this.preview.ShowImage(ResourceStrings.fm(-1333299907));
-    this.preview.Font = new Font(ResourceStrings.fm(-1333305618), 9f);
+    this.preview.ShowImage(ResourceStrings.Lookup(-1333299907));
+    this.preview.Font = new Font(ResourceStrings.Lookup(-1333305618), 9f);
     this.preview.Location = new Point(0, 25);
-    this.preview.Name = ResourceStrings.fm(-1333300616);
+    this.preview.Name = ResourceStrings.Lookup(-1333300616);
     this.preview.Size = new Size(143, 164);
     this.preview.TabIndex = 1;
-    this.previewHeader.SetCaption(ResourceStrings.fm(-1333300631));
-    this.previewHeader.Font = new Font(ResourceStrings.fm(-1333305618), 9f);
+    this.previewHeader.SetCaption(ResourceStrings.Lookup(-1333300631));
+    this.previewHeader.Font = new Font(ResourceStrings.Lookup(-1333305618), 9f);
     this.previewHeader.Location = new Point(0, 0);
-    this.previewHeader.Name = ResourceStrings.fm(-1333300654);
+    this.previewHeader.Name = ResourceStrings.Lookup(-1333300654);
     this.previewHeader.Size = new Size(143, 21);
     this.previewHeader.TabIndex = 0;
-    this.countsHeader.SetCaption(ResourceStrings.fm(-1333300659));
-    this.countsHeader.Font = new Font(ResourceStrings.fm(-1333305618), 9f);
+    this.countsHeader.SetCaption(ResourceStrings.Lookup(-1333300659));
+    this.countsHeader.Font = new Font(ResourceStrings.Lookup(-1333305618), 9f);
     this.countsHeader.Location = new Point(0, 0);
-    this.countsHeader.Name = ResourceStrings.fm(-1333300683);
+    this.countsHeader.Name = ResourceStrings.Lookup(-1333300683);
     this.countsHeader.Size = new Size(143, 21);
     this.countsHeader.TabIndex = 5;
-    this.commentHeader.SetCaption(ResourceStrings.fm(-1333306765));
-    this.commentHeader.Font = new Font(ResourceStrings.fm(-1333305618), 9f);
+    this.commentHeader.SetCaption(ResourceStrings.Lookup(-1333306765));
+    this.commentHeader.Font = new Font(ResourceStrings.Lookup(-1333305618), 9f);
     this.commentHeader.Location = new Point(0, 0);
-    this.commentHeader.Name = ResourceStrings.fm(-1333300700);
+    this.commentHeader.Name = ResourceStrings.Lookup(-1333300700);
     this.commentHeader.Size = new Size(448, 21);
     this.commentHeader.TabIndex = 5;
     this.buttonLeftBevel.BevelStyle = BevelStyle.Lowered;
@@ -690,21 +690,21 @@ internal sealed partial class ReportPickerForm : Form
     this.buttonLeftBevel.Dock = DockStyle.Left;
     this.buttonLeftBevel.HighlightColor = SystemColors.ButtonHighlight;
     this.buttonLeftBevel.Location = new Point(0, 3);
-    this.buttonLeftBevel.Name = ResourceStrings.fm(-1333305687);
+    this.buttonLeftBevel.Name = ResourceStrings.Lookup(-1333305687);
     this.buttonLeftBevel.ShadowColor = SystemColors.ButtonShadow;
     this.buttonLeftBevel.Size = new Size(2, 481);
     this.buttonLeftBevel.TabIndex = 7;
-    this.buttonLeftBevel.Text = ResourceStrings.fm(-1333305687);
+    this.buttonLeftBevel.Text = ResourceStrings.Lookup(-1333305687);
     this.buttonTopBevel.BevelStyle = BevelStyle.Lowered;
     this.buttonTopBevel.BevelType = BevelType.TopLine;
     this.buttonTopBevel.Dock = DockStyle.Top;
     this.buttonTopBevel.HighlightColor = SystemColors.ButtonHighlight;
     this.buttonTopBevel.Location = new Point(0, 0);
-    this.buttonTopBevel.Name = ResourceStrings.fm(-1333306072);
+    this.buttonTopBevel.Name = ResourceStrings.Lookup(-1333306072);
     this.buttonTopBevel.ShadowColor = SystemColors.ButtonShadow;
     this.buttonTopBevel.Size = new Size(115, 3);
     this.buttonTopBevel.TabIndex = 6;
-    this.buttonTopBevel.Text = ResourceStrings.fm(-1333306072);
+    this.buttonTopBevel.Text = ResourceStrings.Lookup(-1333306072);
     base.AcceptButton = this.selectButton;
     base.AutoScaleDimensions = new SizeF(7f, 15f);
     base.AutoScaleMode = AutoScaleMode.Font;
@@ -713,14 +713,14 @@ internal sealed partial class ReportPickerForm : Form
     base.Controls.Add(this.mainPanel);
     base.Controls.Add(this.buttonPanel);
     base.Controls.Add(this.headerPanel);
-    base.Font = new Font(ResourceStrings.fm(-1333305618), 9f);
+    base.Font = new Font(ResourceStrings.Lookup(-1333305618), 9f);
     base.FormBorderStyle = FormBorderStyle.FixedSingle;
-    base.Icon = (Icon)componentResourceManager.GetObject(ResourceStrings.fm(-1333306821));
+    base.Icon = (Icon)componentResourceManager.GetObject(ResourceStrings.Lookup(-1333306821));
     base.MaximizeBox = false;
     base.MinimizeBox = false;
-    base.Name = ResourceStrings.fm(-1333300713);
+    base.Name = ResourceStrings.Lookup(-1333300713);
     base.StartPosition = FormStartPosition.CenterScreen;
-    this.Text = ResourceStrings.fm(-1333300232);
+    this.Text = ResourceStrings.Lookup(-1333300232);
     base.Load += this.OnFormLoad;
     base.Shown += this.OnFormShown;
     this.headerPanel.ResumeLayout(false);

@@ -35,11 +35,11 @@ namespace PrintCard {
 			this._Layout = null;
 			this._Picker.LoadItems();
 			foreach(DataRow row in this._Picker.Items().Rows) {
-				if(Convert.ToInt32(row[ResourceStrings.fm(-1333306427)]) == id) {
+				if(Convert.ToInt32(row[ResourceStrings.Lookup(-1333306427)]) == id) {
 					this._Layout = row;
 				}
 			}
-			this._LayoutLabel.Text = this._Layout == null ? "No layout chosen" : this._Layout[ResourceStrings.fm(-1333306446)].ToString();
+			this._LayoutLabel.Text = this._Layout == null ? "No layout chosen" : this._Layout[ResourceStrings.Lookup(-1333306446)].ToString();
 			this._PreviewButton.Enabled = this._Layout != null;
 			this._PrintButton.Enabled = this._Layout != null;
 		}
@@ -49,7 +49,7 @@ namespace PrintCard {
 		/// user's own, by exporting it to the temp folder and importing it back.
 		/// </summary>
 		private void LayoutButton_Click(object sender, EventArgs e) {
-			if(this._Picker.ShowPicker(this._Layout == null ? -1 : Convert.ToInt32(this._Layout[ResourceStrings.fm(-1333306427)])) != 0) {
+			if(this._Picker.ShowPicker(this._Layout == null ? -1 : Convert.ToInt32(this._Layout[ResourceStrings.Lookup(-1333306427)])) != 0) {
 				return;
 			}
 			int id = this._Picker.SelectedId();
@@ -80,8 +80,8 @@ namespace PrintCard {
 		/// </summary>
 		private void Document_PrintPage(object sender, PrintPageEventArgs e) {
 			DataTable rows = this._Report.ReportDataset.Tables[0];
-			int across = Convert.ToInt32(this._Layout[ResourceStrings.fm(-1333306484)]);
-			int down = Convert.ToInt32(this._Layout[ResourceStrings.fm(-1333306497)]);
+			int across = Convert.ToInt32(this._Layout[ResourceStrings.Lookup(-1333306484)]);
+			int down = Convert.ToInt32(this._Layout[ResourceStrings.Lookup(-1333306497)]);
 			float width = (float)e.MarginBounds.Width / across;
 			float height = (float)e.MarginBounds.Height / down;
 			using(Font font = new Font(FontFamily.GenericSansSerif, Convert.ToSingle(this._Layout["fontsize"]))) {
@@ -128,7 +128,7 @@ namespace PrintCard {
 		/// </summary>
 		private void Printed() {
 			if(this._Report.SetLastLabelAsDefault) {
-				this._Report.DefaultLabelID = Convert.ToInt32(this._Layout[ResourceStrings.fm(-1333306427)]);
+				this._Report.DefaultLabelID = Convert.ToInt32(this._Layout[ResourceStrings.Lookup(-1333306427)]);
 			}
 			if(this._Report.CloseAfterPrintOrPreview) {
 				this.DialogResult = DialogResult.OK;

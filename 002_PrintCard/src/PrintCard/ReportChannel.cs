@@ -30,14 +30,14 @@ namespace PrintCard {
 			catch(SQLiteException) {
 				return -1;
 			}
-			Items.Columns["id"].ColumnName = ResourceStrings.fm(-1333306427);
-			Items.Columns["name"].ColumnName = ResourceStrings.fm(-1333306446);
-			Items.Columns["comment"].ColumnName = ResourceStrings.fm(-1333306455);
-			Items.Columns["across"].ColumnName = ResourceStrings.fm(-1333306484);
-			Items.Columns["down"].ColumnName = ResourceStrings.fm(-1333306497);
-			Items.Columns["state"].ColumnName = ResourceStrings.fm(-1333306514);
-			Items.Columns["image"].ColumnName = ResourceStrings.fm(-1333306529);
-			Items.Columns["builtin"].ColumnName = ResourceStrings.fm(-1333298827);
+			Items.Columns["id"].ColumnName = ResourceStrings.Lookup(-1333306427);
+			Items.Columns["name"].ColumnName = ResourceStrings.Lookup(-1333306446);
+			Items.Columns["comment"].ColumnName = ResourceStrings.Lookup(-1333306455);
+			Items.Columns["across"].ColumnName = ResourceStrings.Lookup(-1333306484);
+			Items.Columns["down"].ColumnName = ResourceStrings.Lookup(-1333306497);
+			Items.Columns["state"].ColumnName = ResourceStrings.Lookup(-1333306514);
+			Items.Columns["image"].ColumnName = ResourceStrings.Lookup(-1333306529);
+			Items.Columns["builtin"].ColumnName = ResourceStrings.Lookup(-1333298827);
 			return 0;
 		}
 
