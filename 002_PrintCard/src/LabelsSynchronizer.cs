@@ -38,14 +38,14 @@ internal sealed class LabelsSynchronizer
 
 		// The true flag reads the version file in the program directory. An empty or missing file
 		// shows an error dialog there, and Synchronize returns -1 without touching the database.
-		string labelVersion = FileLabelVersionRead(true);
+		string progVersion = FileLabelVersionRead(true);
 
-		if (string.IsNullOrEmpty(labelVersion))
+		if (string.IsNullOrEmpty(progVersion))
 			return result;
 
 		// The false flag reads the version file in the labels directory. A missing or empty file
 		// gives an empty string, which never matches the program version, so the update runs.
-		string progVersion = FileLabelVersionRead(false);
+		string labelVersion = FileLabelVersionRead(false);
 		// The comparison is an exact string match of the whole file contents, so a difference in
 		// trailing newline or whitespace alone also triggers an update.
 		if (progVersion != labelVersion)

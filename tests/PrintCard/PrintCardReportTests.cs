@@ -59,7 +59,7 @@ public sealed class PrintCardReportTests : IDisposable
 
     private object Scalar(string database, string sql)
     {
-        using (SQLiteConnection connection = new SQLiteConnection(ConnectionStrings.ConnectionString(database, false))) {
+        using (SQLiteConnection connection = new SQLiteConnection(ConnectionStrings.GetSQLiteConnectionString(database, false))) {
             connection.Open();
             return new SQLiteCommand(sql, connection).ExecuteScalar();
         }

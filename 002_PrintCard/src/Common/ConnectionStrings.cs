@@ -17,13 +17,6 @@ namespace PrintCard.Common {
 		}
 
 		/// <summary>
-		/// The same as GetSQLiteConnectionString.
-		/// </summary>
-		public static string ConnectionString(string Path, bool ReadOnly) {
-			return GetSQLiteConnectionString(Path, ReadOnly);
-		}
-
-		/// <summary>
 		/// Runs the query and returns its rows.
 		/// </summary>
 		public static DataTable GetSQLiteResult(string Sql, SQLiteConnection Connection) {

@@ -134,7 +134,7 @@ namespace PrintCard {
 			// LabelsPath always ends with a separator because of its setter, so plain
 			// concatenation gives a valid file path. If Open fails, the error is shown and -1
 			// returned.
-			this.LabelConnection = new SQLiteConnection(ConnectionStrings.ConnectionString(this.LabelsPath + this.LabelsDBName, false));
+			this.LabelConnection = new SQLiteConnection(ConnectionStrings.GetSQLiteConnectionString(this.LabelsPath + this.LabelsDBName, false));
 			try {
 				this.LabelConnection.Open();
 			}
