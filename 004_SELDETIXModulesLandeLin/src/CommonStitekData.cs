@@ -22,7 +22,7 @@ internal class CommonStitekData {
     private readonly string platbaPrikaz = string.Empty;
     private readonly string imageTempFilesString;
 
-    public CommonStitekData(SourceKind zdroj, S5Object objekt, string programSet, string extendedUserColumnsPath, string programTempPath, string imageTempFilesString) {
+    public CommonStitekData(TypZdroje zdroj, S5Object objekt, string programSet, string extendedUserColumnsPath, string programTempPath, string imageTempFilesString) {
         this.imageTempFilesString = imageTempFilesString;
         S5Object zaznam = objekt is PolozkaDokladu polozka ? polozka.Doklad : objekt;
         if (zaznam is IPlatebniUdaje udaje) {

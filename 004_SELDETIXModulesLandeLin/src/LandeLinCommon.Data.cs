@@ -20,7 +20,7 @@ public partial class LandeLinCommon {
     /// <summary>Label numbering across all records of one NactiStitky call.</summary>
     private PoradiGlobalne poradiGlobalne = new PoradiGlobalne();
 
-    public SourceKind Zdroj {
+    public TypZdroje Zdroj {
         get => this.typZdroje;
         set => this.typZdroje = value;
     }
@@ -33,7 +33,7 @@ public partial class LandeLinCommon {
 
     public string ImageTempFilesString { get; set; } = string.Empty;
 
-    public DataTable NactiStitky(SourceKind zdroj, IEnumerable<Guid> zaznamy) {
+    public DataTable NactiStitky(TypZdroje zdroj, IEnumerable<Guid> zaznamy) {
         this.typZdroje = zdroj;
         this.poradiGlobalne = new PoradiGlobalne();
         DataTable vystup = StitekData.VytvorTabulku();

@@ -30,7 +30,7 @@ public partial class LandeLinCommon {
     /// User column list for a source kind: definitions from "&lt;guid&gt;.xml" files in directory
     /// path whose table belongs to the source (see GetObjectNamesForUserColumns).
     /// </summary>
-    public static DataTable GetUserColumnList(SourceKind zdroj, string path) {
+    public static DataTable GetUserColumnList(TypZdroje zdroj, string path) {
         DataTable seznam = new DataTable();
         seznam.Columns.Add(CbColumnID, typeof(Guid));
         seznam.Columns.Add(CbColumnName, typeof(string));
@@ -54,7 +54,7 @@ public partial class LandeLinCommon {
     /// Objects (tables) a user column of the given source may read: the record,
     /// for documents its item too, and the article if the label carries it.
     /// </summary>
-    public static string[] GetObjectNamesForUserColumns(SourceKind zdroj) {
+    public static string[] GetObjectNamesForUserColumns(TypZdroje zdroj) {
         switch (zdroj) {
         case TypZdroje.VYSTFAKTURA:
             return new[] { "FakturaVydana", "PolozkaFakturyVydane", "Artikl" };

@@ -1,7 +1,7 @@
 namespace SELDETIX.Modules.LandeLin;
 
 /// <summary>
-/// Kind of records labels are written from. SourceKind is the same by another name (project alias).
+/// Kind of records labels are written from.
 /// The first 16 values are kinds ZapisStitky tells apart; module dialogs read GrFormat and Objednavky.
 /// </summary>
 public enum TypZdroje {

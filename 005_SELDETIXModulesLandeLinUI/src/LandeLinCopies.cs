@@ -37,7 +37,7 @@ public partial class LandeLinCopies : CardForm
 
     private DataTable dataTable;
 
-    private SourceKind source;
+    private TypZdroje source;
 
     private BindingSource bindingSource;
 
@@ -50,7 +50,7 @@ public partial class LandeLinCopies : CardForm
     /// <summary>
     /// Konstruktor.
     /// </summary>
-    public LandeLinCopies(SourceKind Zdroj, bool SpecialMode)
+    public LandeLinCopies(TypZdroje Zdroj, bool SpecialMode)
     {
         // These are stored before SetupColumns runs, because it reads both.
         source = Zdroj;
@@ -63,7 +63,7 @@ public partial class LandeLinCopies : CardForm
     {
         // For GrFormat the grid shows StavMJ and the ucelAkce column, bound to the purpose of the
         // action.
-        bool flag = source == SourceKind.GrFormat;
+        bool flag = source == TypZdroje.GrFormat;
         grid.Columns["Nazev"].Visible = !flag;
         grid.Columns["Muzes"].Visible = !flag;
         grid.Columns["StrediskoKod"].Visible = !flag;
@@ -84,7 +84,7 @@ public partial class LandeLinCopies : CardForm
             string sCisAkceNelze;
             sCisAkceNelze = "Nelze editovat v případě produktu použitého v Listin.s.asci";
             sCisAkceLze = "Pro volbu editace množství označte příslušný řádek";
-            lblDescription.Text = sPopisek + (source == SourceKind.GrFormat ? "" : sCisAkceNelze) + sCisAkceLze;
+            lblDescription.Text = sPopisek + (source == TypZdroje.GrFormat ? "" : sCisAkceNelze) + sCisAkceLze;
         }
         lblDescription.Text += " .";
     }
@@ -148,7 +148,7 @@ public partial class LandeLinCopies : CardForm
         btnUncheckAll.ToolTipText = "Odškrtnout vše pro zpracování";
         CardTool.Items.Add(btnUncheckAll);
         // The second toolbar button is hidden for GrFormat.
-        bool visible = source != SourceKind.GrFormat;
+        bool visible = source != TypZdroje.GrFormat;
         btnSetFromStock.Visible = visible;
     }
 

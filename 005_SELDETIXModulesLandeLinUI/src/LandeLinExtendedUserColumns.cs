@@ -3,6 +3,7 @@ using CSW.CSWSystem;
 using CSW.CSWSystem.Shared;
 using CSW.CSWSystemUI;
 using DevExpress.Utils;
+using PrintCard;
 using SELDETIX.Modules.LandeLin;
 using SELDETIX.Modules.LandeLin.Controls;
 using SELDETIX.Modules.LandeLin.Properties;
@@ -16,7 +17,7 @@ namespace SELDETIX.Modules.LandeLinUI
     /// </summary>
     public class LandeLinExtendedUserColumns : CardForm
     {
-        private SourceKind _Zdroj;
+        private TypZdroje _Zdroj;
 
         private Guid _ID;
 
@@ -36,7 +37,7 @@ namespace SELDETIX.Modules.LandeLinUI
         private System.Windows.Forms.Label label7;
         private CSW.Controls.S5TextBox tbID;
         private string _FileNameToEdit = string.Empty;
-        public LandeLinExtendedUserColumns(SourceKind Zdroj)
+        public LandeLinExtendedUserColumns(TypZdroje Zdroj)
         {
             InitializeComponent();
 
@@ -47,7 +48,7 @@ namespace SELDETIX.Modules.LandeLinUI
         /// <summary>
         /// Editing an existing definition file. The form reads it in StartForm.
         /// </summary>
-        public LandeLinExtendedUserColumns(string FileNameToEdit, SourceKind Zdroj)
+        public LandeLinExtendedUserColumns(string FileNameToEdit, TypZdroje Zdroj)
             : this(Zdroj)
         {
             _FileNameToEdit = FileNameToEdit;
@@ -69,7 +70,7 @@ namespace SELDETIX.Modules.LandeLinUI
             // while the enum values run 0, 1, 2… in declaration order.
             cbColumnDataType.DataSource = Enum.GetValues(typeof(UserDataType));
             cbObjectName.DataSource = GetObjectNamesForUserColumns(_Zdroj);
-            cbSQLRemote.DataSource = Enum.GetValues(typeof(ConnectionType));
+            cbSQLRemote.DataSource = Enum.GetValues(typeof(ConnectType));
 
             tbID.Visible = _FileNameToEdit != string.Empty;
 
@@ -120,7 +121,7 @@ namespace SELDETIX.Modules.LandeLinUI
                 ColumnDataType = (UserDataType)cbColumnDataType.SelectedIndex,
                 ObjectName = cbObjectName.SelectedItem.ToString(),
                 SQL = tbSQL.Text,
-                SQLConnectionType = (ConnectionType)cbSQLRemote.SelectedIndex
+                SQLConnectionType = (ConnectType)cbSQLRemote.SelectedIndex
             };
 
             uco.Save();

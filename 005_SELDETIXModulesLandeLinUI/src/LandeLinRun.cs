@@ -65,7 +65,7 @@ namespace SELDETIX.Modules.LandeLinUI
         public override void Show()
         {
             // Zdroj is reset to its default before every Show.
-            _MyForm.Zdroj = default(SourceKind);
+            _MyForm.Zdroj = default(TypZdroje);
             _MyForm.Show(parentControl);
         }
     }

@@ -16,10 +16,10 @@ namespace SELDETIX.Modules.LandeLinUI
   public class LandeLinSelectCopies : CardForm
   {
     private int _SelectMode;
-    private SourceKind _ZdrojDat;
+    private TypZdroje _ZdrojDat;
 
     private System.ComponentModel.IContainer components;
-    public LandeLinSelectCopies(SourceKind Zdroj) : base()
+    public LandeLinSelectCopies(TypZdroje Zdroj) : base()
     {
       //
       // Required for Windows Form Designer support
@@ -38,8 +38,8 @@ namespace SELDETIX.Modules.LandeLinUI
       this.tsbHelp.Visible = false;
 
 
-      this.rbZdroj_2.Visible = ((this._ZdrojDat != SourceKind.Objednavky));
-      this.rbZdroj_0.Visible = ((this._ZdrojDat != SourceKind.Objednavky));
+      this.rbZdroj_2.Visible = ((this._ZdrojDat != TypZdroje.Objednavky));
+      this.rbZdroj_0.Visible = ((this._ZdrojDat != TypZdroje.Objednavky));
     }
 
     #region Public poperties
@@ -55,7 +55,7 @@ namespace SELDETIX.Modules.LandeLinUI
       set
       {
         this._SelectMode = value;
-        if ((this._ZdrojDat == SourceKind.Objednavky))
+        if ((this._ZdrojDat == TypZdroje.Objednavky))
         {
           // Modes 2 and 4 are invoice sources, and StartForm hides their buttons when printing
           // from orders.

@@ -25,16 +25,16 @@ namespace SELDETIX.Modules.LandeLinUI
     public class MainForm : Form
     {
         /// <summary>Druh zdroje podle třídy záznamů seznamu.</summary>
-        private static readonly Dictionary<Type, SourceKind> druhy = new Dictionary<Type, SourceKind>
+        private static readonly Dictionary<Type, TypZdroje> druhy = new Dictionary<Type, TypZdroje>
         {
-            { typeof(FakturaVydana), SourceKind.VYSTFAKTURA }, { typeof(FakturaPrijata), SourceKind.PRIJFAKTURA },
-            { typeof(DodaciListPrijaty), SourceKind.PRIJDODLIST }, { typeof(Artikl), SourceKind.KATALOG },
-            { typeof(PolozkaCeniku), SourceKind.CENIK }, { typeof(Firma), SourceKind.ADRESA },
-            { typeof(DodaciListVydany), SourceKind.VYSTDODLIST }, { typeof(ProdejkaVydana), SourceKind.VYSTPRODEJKA },
-            { typeof(ProdejkaPrijata), SourceKind.PRIJPRODEJKA }, { typeof(Zasoba), SourceKind.ZASOBA },
-            { typeof(SkladovyDoklad), SourceKind.PRIJEMKA_VYDEJKA }, { typeof(Prevodka), SourceKind.PREVODKA },
-            { typeof(ObjednavkaPrijata), SourceKind.PRIJATAOBJEDNAVKA }, { typeof(ObjednavkaVydana), SourceKind.VYSTAVENAOBJEDNAVKA },
-            { typeof(Vyrobka), SourceKind.VYROBKA }, { typeof(PoptavkaVydana), SourceKind.VYSTAVENAPOPTAVKA },
+            { typeof(FakturaVydana), TypZdroje.VYSTFAKTURA }, { typeof(FakturaPrijata), TypZdroje.PRIJFAKTURA },
+            { typeof(DodaciListPrijaty), TypZdroje.PRIJDODLIST }, { typeof(Artikl), TypZdroje.KATALOG },
+            { typeof(PolozkaCeniku), TypZdroje.CENIK }, { typeof(Firma), TypZdroje.ADRESA },
+            { typeof(DodaciListVydany), TypZdroje.VYSTDODLIST }, { typeof(ProdejkaVydana), TypZdroje.VYSTPRODEJKA },
+            { typeof(ProdejkaPrijata), TypZdroje.PRIJPRODEJKA }, { typeof(Zasoba), TypZdroje.ZASOBA },
+            { typeof(SkladovyDoklad), TypZdroje.PRIJEMKA_VYDEJKA }, { typeof(Prevodka), TypZdroje.PREVODKA },
+            { typeof(ObjednavkaPrijata), TypZdroje.PRIJATAOBJEDNAVKA }, { typeof(ObjednavkaVydana), TypZdroje.VYSTAVENAOBJEDNAVKA },
+            { typeof(Vyrobka), TypZdroje.VYROBKA }, { typeof(PoptavkaVydana), TypZdroje.VYSTAVENAPOPTAVKA },
         };
 
         public const string ProgramName = "LandeLin";
@@ -63,9 +63,9 @@ namespace SELDETIX.Modules.LandeLinUI
         public IS5ListObject SenderList { get; set; }
 
         /// <summary>Druh zdroje; ve výchozí hodnotě se bere ze seznamu.</summary>
-        public SourceKind Zdroj { get; set; }
+        public TypZdroje Zdroj { get; set; }
 
-        private SourceKind Druh => Zdroj == default(SourceKind) ? druhy[SenderList.ObjectType] : Zdroj;
+        private TypZdroje Druh => Zdroj == default(TypZdroje) ? druhy[SenderList.ObjectType] : Zdroj;
 
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
@@ -83,7 +83,7 @@ namespace SELDETIX.Modules.LandeLinUI
         /// </summary>
         public void Tisk()
         {
-            SourceKind druh = Druh;
+            TypZdroje druh = Druh;
             List<Guid> zaznamy = VyberZaznamy(druh);
             if (zaznamy == null)
             {
@@ -132,15 +132,15 @@ namespace SELDETIX.Modules.LandeLinUI
         /// 1 od vybraného záznamu do posledního v seznamu, 2 až 4 doklady druhu režimu mezi prvním
         /// a posledním vybraným (4 bez dobropisů); jinak vybrané záznamy. Null, když uživatel výběr zruší.
         /// </summary>
-        private List<Guid> VyberZaznamy(SourceKind druh)
+        private List<Guid> VyberZaznamy(TypZdroje druh)
         {
             IList<Guid> vse = SenderList.IDs;
             List<Guid> vybrane = SenderList.SelectedIDs.ToList();
-            if (druh != SourceKind.VYSTFAKTURA && druh != SourceKind.PRIJATAOBJEDNAVKA)
+            if (druh != TypZdroje.VYSTFAKTURA && druh != TypZdroje.PRIJATAOBJEDNAVKA)
             {
                 return vybrane;
             }
-            using (LandeLinSelectCopies vyber = new LandeLinSelectCopies(druh == SourceKind.PRIJATAOBJEDNAVKA ? SourceKind.Objednavky : druh))
+            using (LandeLinSelectCopies vyber = new LandeLinSelectCopies(druh == TypZdroje.PRIJATAOBJEDNAVKA ? TypZdroje.Objednavky : druh))
             {
                 vyber.Init(S5Application.Instance);
                 vyber.SelectMode = 1;
@@ -152,7 +152,7 @@ namespace SELDETIX.Modules.LandeLinUI
                 {
                     return vse.Skip(vse.IndexOf(SenderList.ActualID)).ToList();
                 }
-                if ((vyber.SelectMode == 3) != (druh == SourceKind.PRIJATAOBJEDNAVKA) || vybrane.Count == 0)
+                if ((vyber.SelectMode == 3) != (druh == TypZdroje.PRIJATAOBJEDNAVKA) || vybrane.Count == 0)
                 {
                     return new List<Guid>();
                 }
@@ -198,7 +198,7 @@ namespace SELDETIX.Modules.LandeLinUI
 
         private void UzivatelskeSloupce()
         {
-            SourceKind druh = Druh;
+            TypZdroje druh = Druh;
             using (LandeLinUserColumns sloupce = new LandeLinUserColumns(LandeLinCommon.GetUserColumnList(druh, CommonUtils.GetExtendedUserColumnsPath()), druh))
             {
                 sloupce.Init(S5Application.Instance);

@@ -9,5 +9,5 @@ public interface ILandeLinCommon {
     /// Returns label rows for records of one kind: a table of StitekData columns that
     /// ZapisStitky fills with each record's labels in the given order.
     /// </summary>
-    DataTable NactiStitky(SourceKind zdroj, IEnumerable<Guid> zaznamy);
+    DataTable NactiStitky(TypZdroje zdroj, IEnumerable<Guid> zaznamy);
 }
