@@ -63,16 +63,16 @@ public partial class LandeLinCopies : CardForm
     {
         // For GrFormat the grid shows StavMJ and the ucelAkce column, bound to the purpose of the
         // action.
-        bool flag = source == TypZdroje.GrFormat;
-        grid.Columns["Nazev"].Visible = !flag;
-        grid.Columns["Muzes"].Visible = !flag;
-        grid.Columns["StrediskoKod"].Visible = !flag;
-        grid.Columns["Midas"].Visible = !flag;
-        grid.Columns["PS_Stav"].Visible = !flag;
-        grid.Columns["ucelAkce"].Visible = flag;
+        bool grFormat = source == TypZdroje.GrFormat;
+        grid.Columns["Nazev"].Visible = !grFormat;
+        grid.Columns["Muzes"].Visible = !grFormat;
+        grid.Columns["StrediskoKod"].Visible = !grFormat;
+        grid.Columns["Midas"].Visible = !grFormat;
+        grid.Columns["PS_Stav"].Visible = !grFormat;
+        grid.Columns["ucelAkce"].Visible = grFormat;
         // Kopie, the column that drives cloning, is shown only outside GrFormat and in special
         // mode.
-        grid.Columns["Kopie"].Visible = !flag && specialMode;
+        grid.Columns["Kopie"].Visible = !grFormat && specialMode;
         if (specialMode)
         {
             lblDescription.Text = "Zpřesňte množství";
@@ -148,40 +148,38 @@ public partial class LandeLinCopies : CardForm
         btnUncheckAll.ToolTipText = "Odškrtnout vše pro zpracování";
         CardTool.Items.Add(btnUncheckAll);
         // The second toolbar button is hidden for GrFormat.
-        bool visible = source != TypZdroje.GrFormat;
-        btnSetFromStock.Visible = visible;
+        btnSetFromStock.Visible = source != TypZdroje.GrFormat;
     }
 
     private void UpdateControls()
     {
-        int result = bindingSource.Count;
-        bool flag = true;
+        int count = bindingSource.Count;
+        bool enabled = true;
         // With no rows, confirming and every toolbar action are disabled.
         if (bindingSource.Count < 1)
         {
-            flag = false;
+            enabled = false;
         }
-        tssbOKdefault.Enabled = flag;
-        tsmiOK.Enabled = flag;
-        btnRemove.Enabled = flag;
-        btnSetDefault.Enabled = flag;
-        btnSetFromStock.Enabled = flag;
-        btnIncrease.Enabled = flag;
-        btnDecrease.Enabled = flag;
-        btnSetQuantity.Enabled = flag;
-        txtQuantity.Enabled = flag;
-        btnRemoveAll.Enabled = flag;
-        btnCheckAll.Enabled = flag;
-        btnUncheckAll.Enabled = flag;
-        lblStatus.Text = "Počet položek " + result;
+        tssbOKdefault.Enabled = enabled;
+        tsmiOK.Enabled = enabled;
+        btnRemove.Enabled = enabled;
+        btnSetDefault.Enabled = enabled;
+        btnSetFromStock.Enabled = enabled;
+        btnIncrease.Enabled = enabled;
+        btnDecrease.Enabled = enabled;
+        btnSetQuantity.Enabled = enabled;
+        txtQuantity.Enabled = enabled;
+        btnRemoveAll.Enabled = enabled;
+        btnCheckAll.Enabled = enabled;
+        btnUncheckAll.Enabled = enabled;
+        lblStatus.Text = "Počet položek " + count;
     }
 
     private void RemoveRows(bool delAll)
     {
         if (delAll)
         {
-            DataRow[] array = dataTable.Select("");
-            foreach (DataRow row in array)
+            foreach (DataRow row in dataTable.Select(""))
             {
                 dataTable.Rows.Remove(row);
             }
@@ -189,10 +187,9 @@ public partial class LandeLinCopies : CardForm
         }
         else if (HasMarkedRows())
         {
-            DataRow[] array = dataTable.Select("marked = true");
-            foreach (DataRow row2 in array)
+            foreach (DataRow row in dataTable.Select("marked = true"))
             {
-                dataTable.Rows.Remove(row2);
+                dataTable.Rows.Remove(row);
             }
             dataTable.AcceptChanges();
         }
@@ -211,20 +208,20 @@ public partial class LandeLinCopies : CardForm
     private void CloneCurrentRow()
     {
         DataRowView dataRowView = (DataRowView)bindingSource.Current;
-        DataRow dataRow = dataTable.Rows[dataTable.Rows.IndexOf(dataRowView.Row)];
-        DataRow dataRow2 = dataTable.NewRow();
+        DataRow original = dataRowView.Row;
+        DataRow clone = dataTable.NewRow();
         for (int i = 0; i <= dataTable.Columns.Count - 1; i++)
         {
-            dataRow2[i] = dataRow[i];
+            clone[i] = original[i];
         }
         // The link stored in sourceMarked is what blocks later Kopie edits on the clone.
-        dataRow2["marked"] = false;
-        dataRow2["sourceMarked"] = dataRow["marked"];
+        clone["marked"] = false;
+        clone["sourceMarked"] = original["marked"];
         // The source keeps the remainder, so the total stays the same. If the value was 10 before
         // the edit and 4 was entered, the clone holds 4 and the source 6.
-        dataRow["Kopie"] = editedQuantity - (decimal)dataRow["Kopie"];
+        original["Kopie"] = editedQuantity - (decimal)original["Kopie"];
         // Inserting at the source's index places the clone directly above it.
-        dataTable.Rows.InsertAt(dataRow2, dataTable.Rows.IndexOf(dataRowView.Row));
+        dataTable.Rows.InsertAt(clone, dataTable.Rows.IndexOf(original));
     }
 
     /// <summary>
@@ -232,18 +229,16 @@ public partial class LandeLinCopies : CardForm
     /// </summary>
     public void SetNumberCopies(bool SetStavMj, int Pocet)
     {
-        DataRow dataRow = null;
-        bool flag = HasMarkedRows();
-        foreach (DataRow dataRow2 in dataTable.Rows)
+        bool marked = HasMarkedRows();
+        foreach (DataRow dataRow in dataTable.Rows)
         {
             // Fields of deleted rows cannot be read, so those rows are skipped.
-            if (dataRow2.RowState == DataRowState.Deleted)
+            if (dataRow.RowState == DataRowState.Deleted)
             {
                 continue;
             }
-            dataRow = dataRow2;
             // If HasMarkedRows is false every row is updated; otherwise only rows with marked set.
-            if (!flag || (bool)dataRow["marked"])
+            if (!marked || (bool)dataRow["marked"])
             {
                 if (SetStavMj)
                 {
@@ -271,36 +266,35 @@ public partial class LandeLinCopies : CardForm
 
     private void ChangeQuantity(bool upQuantity)
     {
-        DataRow[] array = null;
+        DataRow[] rows;
         if (HasMarkedRows())
         {
-            array = dataTable.Select("marked = true");
+            rows = dataTable.Select("marked = true");
         }
         else
         {
             // With nothing marked, only the current row changes. The buttons that lead here are
             // enabled only while the list has rows.
-            array = new DataRow[1] { ((DataRowView)bindingSource.Current).Row };
+            rows = new DataRow[1] { ((DataRowView)bindingSource.Current).Row };
         }
-        DataRow[] array2 = array;
-        foreach (DataRow dataRow in array2)
+        foreach (DataRow dataRow in rows)
         {
             dataRow.BeginEdit();
-            int num = (int)dataRow["StavMJ"];
+            int quantity = (int)dataRow["StavMJ"];
             if (upQuantity)
             {
-                num++;
+                quantity++;
             }
             else
             {
-                num--;
+                quantity--;
                 // Decreasing stops at 1; increasing has no upper limit.
-                if (num < 1)
+                if (quantity < 1)
                 {
-                    num = 1;
+                    quantity = 1;
                 }
             }
-            dataRow["StavMJ"] = num;
+            dataRow["StavMJ"] = quantity;
             // Each change is committed at once, so the row reads as unchanged afterwards.
             dataRow.AcceptChanges();
         }
@@ -349,19 +343,19 @@ public partial class LandeLinCopies : CardForm
 
     private void OnSetQuantityClick(object sender, EventArgs e)
     {
-        int result = 1;
+        int quantity = 1;
         if (string.IsNullOrEmpty(txtQuantity.Text))
         {
             MessageBox.Show("Nemáte zadáno množství pro nastavení.", "Chybové okno", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
-        else if (!int.TryParse(txtQuantity.Text, out result))
+        else if (!int.TryParse(txtQuantity.Text, out quantity))
         {
             MessageBox.Show("Nemáte zadáno zadanou hodnotu do textového pole, která reprezentuje číslo.", "Chybová hláška", MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
         else
         {
             // Parsed values below 1 are raised to 1 in SetNumberCopies.
-            SetNumberCopies(SetStavMj: false, result);
+            SetNumberCopies(SetStavMj: false, quantity);
         }
     }
 
@@ -375,11 +369,11 @@ public partial class LandeLinCopies : CardForm
         }
         if (grid.Columns[e.ColumnIndex].DataPropertyName == "Kopie")
         {
-            decimal num = (decimal)dataRowView["Kopie"];
+            decimal kopie = (decimal)dataRowView["Kopie"];
             // Accepts only values strictly between 0 and the value before the edit. With 10
             // before, 0 and 10 are refused and the cell goes back to 10, while 4 is accepted and
             // the row is split.
-            if (num <= 0m || num >= editedQuantity)
+            if (kopie <= 0m || kopie >= editedQuantity)
             {
                 MessageBoxEx.ShowDialogEx("Zadané množství nemůže být větší než pracovní množství nebo menší než 0.", "Upozornění", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 dataRowView["Kopie"] = editedQuantity;
@@ -405,13 +399,13 @@ public partial class LandeLinCopies : CardForm
     {
         // Returns -1 when no rows remain and 0 otherwise. The edits already live in the table
         // exposed by DataReport.
-        int num = -1;
+        int result = -1;
         if (bindingSource.Count < 1)
         {
-            return num;
+            return result;
         }
-        num = 0;
-        return num;
+        result = 0;
+        return result;
     }
 
     private void OnGridCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
@@ -434,18 +428,16 @@ public partial class LandeLinCopies : CardForm
 
     private void OnGridCellValidating(object sender, DataGridViewCellValidatingEventArgs e)
     {
-        int result = -1;
         // An entry that does not parse as the column's type is cancelled, the old value is
         // restored and focus stays in the cell.
-        if (dataTable.Columns[grid.Columns[e.ColumnIndex].DataPropertyName].DataType == Type.GetType("System.Int32") && !int.TryParse(e.FormattedValue.ToString(), out result))
+        if (dataTable.Columns[grid.Columns[e.ColumnIndex].DataPropertyName].DataType == Type.GetType("System.Int32") && !int.TryParse(e.FormattedValue.ToString(), out _))
         {
             grid.CancelEdit();
             e.Cancel = true;
         }
         if (dataTable.Columns[grid.Columns[e.ColumnIndex].DataPropertyName].DataType == Type.GetType("System.Decimal"))
         {
-            decimal result2 = 0m;
-            if (!decimal.TryParse(e.FormattedValue.ToString(), out result2))
+            if (!decimal.TryParse(e.FormattedValue.ToString(), out _))
             {
                 grid.CancelEdit();
                 e.Cancel = true;

@@ -86,26 +86,25 @@ namespace SELDETIX.Modules.LandeLinUI
     #region Event handlers
 
     /// <summary>
-    /// Handlers are wired crosswise: this one serves rbZdroj_3, and no handler's suffix matches its
-    /// button, so check the designer wiring before editing. Each sets the mode only for the button
-    /// that is checked.
+    /// Each handler sets the mode only for the button that is checked: rbZdroj_3 mode 1, rbZdroj_2
+    /// mode 2, rbZdroj_1 mode 3, rbZdroj_0 mode 4.
     /// </summary>
-    private void rbZdroj_0_CheckedChanged(object sender, EventArgs e)
+    private void rbZdroj_3_CheckedChanged(object sender, EventArgs e)
     {
       if (((RadioButton)sender).Checked) this._SelectMode = 1;
     }
 
-    private void rbZdroj_1_CheckedChanged(object sender, EventArgs e)
+    private void rbZdroj_2_CheckedChanged(object sender, EventArgs e)
     {
       if (((RadioButton)sender).Checked) this._SelectMode = 2;
     }
 
-    private void rbZdroj_2_CheckedChanged(object sender, EventArgs e)
+    private void rbZdroj_1_CheckedChanged(object sender, EventArgs e)
     {
       if (((RadioButton)sender).Checked) this._SelectMode = 3;
     }
 
-    private void rbZdroj_3_CheckedChanged(object sender, EventArgs e)
+    private void rbZdroj_0_CheckedChanged(object sender, EventArgs e)
     {
       if (((RadioButton)sender).Checked) this._SelectMode = 4;
     }
@@ -283,7 +282,7 @@ namespace SELDETIX.Modules.LandeLinUI
       this.rbZdroj_0.TabIndex = 3;
       this.rbZdroj_0.Text = "Faktur - zadané hraniční doklady (výjma Dobropisů)";
       this.rbZdroj_0.UseVisualStyleBackColor = true;
-      this.rbZdroj_0.CheckedChanged += new System.EventHandler(this.rbZdroj_3_CheckedChanged);
+      this.rbZdroj_0.CheckedChanged += new System.EventHandler(this.rbZdroj_0_CheckedChanged);
       // 
       // rbZdroj_1
       // 
@@ -294,7 +293,7 @@ namespace SELDETIX.Modules.LandeLinUI
       this.rbZdroj_1.TabIndex = 2;
       this.rbZdroj_1.Text = "Přijatých objednávek - zadané hraniční doklady";
       this.rbZdroj_1.UseVisualStyleBackColor = true;
-      this.rbZdroj_1.CheckedChanged += new System.EventHandler(this.rbZdroj_2_CheckedChanged);
+      this.rbZdroj_1.CheckedChanged += new System.EventHandler(this.rbZdroj_1_CheckedChanged);
       // 
       // rbZdroj_2
       // 
@@ -305,7 +304,7 @@ namespace SELDETIX.Modules.LandeLinUI
       this.rbZdroj_2.TabIndex = 1;
       this.rbZdroj_2.Text = "Vydaných faktur - zadané hraniční doklady";
       this.rbZdroj_2.UseVisualStyleBackColor = true;
-      this.rbZdroj_2.CheckedChanged += new System.EventHandler(this.rbZdroj_1_CheckedChanged);
+      this.rbZdroj_2.CheckedChanged += new System.EventHandler(this.rbZdroj_2_CheckedChanged);
       // 
       // rbZdroj_3
       // 
@@ -318,7 +317,7 @@ namespace SELDETIX.Modules.LandeLinUI
       this.rbZdroj_3.TabStop = true;
       this.rbZdroj_3.Text = "Od zadaného ID do posledního";
       this.rbZdroj_3.UseVisualStyleBackColor = true;
-      this.rbZdroj_3.CheckedChanged += new System.EventHandler(this.rbZdroj_0_CheckedChanged);
+      this.rbZdroj_3.CheckedChanged += new System.EventHandler(this.rbZdroj_3_CheckedChanged);
       // 
       // LandeLinSelectCopies
       // 

@@ -104,7 +104,7 @@ namespace SELDETIX.Modules.LandeLinUI
 			contextMenuDelete.Enabled	=	PromennaJeUzivatelska;
 		}
 		//------------------------------------------------------------------
-		private void LandeLinUserVariables_Load (object sender, EventArgs e)
+		private void LandeLinUserColumns_Shown (object sender, EventArgs e)
 		{
 			// Runs on Shown, so the buttons reflect the first row once the form is visible.
 			SetState();
@@ -399,7 +399,7 @@ namespace SELDETIX.Modules.LandeLinUI
             this.Name = "LandeLinUserColumns";
             this.S5HelpProvider.SetShowHelp(this, true);
             this.Text = "Seznam uživatelských sloupců";
-            this.Shown += new System.EventHandler(this.LandeLinUserVariables_Load);
+            this.Shown += new System.EventHandler(this.LandeLinUserColumns_Shown);
             this.Controls.SetChildIndex(this.toolStripContainer1, 0);
             this.toolStripContainer1.ContentPanel.ResumeLayout(false);
             this.toolStripContainer1.ResumeLayout(false);
