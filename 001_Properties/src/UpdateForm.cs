@@ -201,11 +201,9 @@ public sealed class UpdateForm : System.Windows.Forms.Form
     /// <param name="path">Basisverzeichnis der Installation</param>
     /// <returns>Das zu verwendende Datenverzeichnis</returns>
     private string GetDataDirectory(string path) {
-        string result = string.Empty;
-
         // This default is kept when there is no configuration file, when the node is missing, or
         // when loading fails.
-        result = string.Format(
+        string result = string.Format(
             ResourceStrings.Lookup(-1902443871),
             this.AppendSeparator(path));
         string configFile = string.Format(ResourceStrings.Lookup(-1902443815), this.AppendSeparator(path));
@@ -302,14 +300,13 @@ public sealed class UpdateForm : System.Windows.Forms.Form
     /// <returns>Verzeichnisname mit angehängtem / bzw. \</returns>
     private string AppendSeparator(string path) {
 
-        string value = path;
         char separator = System.IO.Path.DirectorySeparatorChar;
         // Only the platform separator is checked, so "C:\Data" becomes "C:\Data\" and "C:\Data\"
         // stays unchanged. A path ending in '/' still gets '\' appended. A null path throws.
-        if (value.EndsWith(separator.ToString())) {
+        if (path.EndsWith(separator.ToString())) {
             return path;
         }
-        return path + System.IO.Path.DirectorySeparatorChar;
+        return path + separator;
     }
 
     protected override void Dispose( bool disposing ) {
