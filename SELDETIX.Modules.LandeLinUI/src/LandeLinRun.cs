@@ -47,17 +47,11 @@ namespace SELDETIX.Modules.LandeLinUI
 
             if (sList != null)
             {
+                IS5ListObject slob = sList.ListObject;
 
-                IS5ListObject slob = null;
-
-                if (sList != null)
+                if (slob != null)
                 {
-                    slob = sList.ListObject;
-
-                    if (slob != null)
-                    {
-                        _MyForm.SenderList = slob;
-                    }
+                    _MyForm.SenderList = slob;
                 }
             }
         }
