@@ -84,7 +84,7 @@ public partial class LandeLinCopies : CardForm
             string sCisAkceNelze;
             sCisAkceNelze = "Nelze editovat v případě produktu použitého v Listin.s.asci";
             sCisAkceLze = "Pro volbu editace množství označte příslušný řádek";
-            lblDescription.Text = sPopisek + (source == TypZdroje.GrFormat ? "" : sCisAkceNelze) + sCisAkceLze;
+            lblDescription.Text = sPopisek + (grFormat ? "" : sCisAkceNelze) + sCisAkceLze;
         }
         lblDescription.Text += " .";
     }
@@ -156,7 +156,7 @@ public partial class LandeLinCopies : CardForm
         int count = bindingSource.Count;
         bool enabled = true;
         // With no rows, confirming and every toolbar action are disabled.
-        if (bindingSource.Count < 1)
+        if (count < 1)
         {
             enabled = false;
         }
